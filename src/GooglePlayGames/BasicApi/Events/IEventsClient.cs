@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+
+namespace GooglePlayGames.BasicApi.Events
+{
+  public enum EventVisibility
+  {
+        Hidden = 1,
+        Revealed = 2
+  }
+
+  public interface IEventsClient
+  {
+        void FetchAllEvents(DataSource source, Action<ResponseStatus, System.Collections.Generic.List<IEvent>> callback);
+
+        void FetchEvent(DataSource source, string eventId, Action<ResponseStatus, IEvent> callback);
+
+        /// <summary>
+        /// stepsToIncrement is unsigned, so a negative step cannot be passed. The type allows zero.
+        /// </summary>
+        void IncrementEvent(string eventId, uint stepsToIncrement);
+    }
+}
