@@ -108,6 +108,7 @@ public static class Program
         foreach (GameObject go in Engine.Live().Where(g => g.activeInHierarchy))
         {
             if (under != null && !Path(go).Contains(under)) continue;
+            if (go.GetComponent<UIPanel>() != null) Console.WriteLine(go.name + " (open)");
             UILabel label = go.GetComponent<UILabel>();
             if (label != null && label.enabled && label.text.Length > 0) Console.WriteLine(go.name + ": " + label.text.Replace("\n", " | "));
             UISprite sprite = go.GetComponent<UISprite>();

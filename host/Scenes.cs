@@ -63,6 +63,7 @@ public static class Scenes
         }
         ui.btn_wear_ICE.gameObject.AddComponent<UIButton>();
         ui.btn_wear_ICE.transform.parent = store;
+        ui.Ax_Panel.transform.parent = store;
 
         EffectManager effects = New<EffectManager>("EffectManager");
         effects.DamageEffect = DamageLabel<Effect>("DamageEffect");
@@ -159,14 +160,16 @@ public static class Scenes
             GameObject go = new GameObject(f.Name);
             go.transform.parent = script.transform;
             if (!isObject && f.FieldType != typeof(Transform)) go.AddComponent(f.FieldType);
-            if (isObject && !f.Name.Contains("Panel") && !f.Name.Contains("panel") && !f.Name.Contains("Canvas"))
+            bool panel = f.Name.Contains("Panel") || f.Name.Contains("panel") || f.Name.Contains("Canvas");
+            if (isObject && panel) go.AddComponent<UIPanel>();
+            else if (isObject)
             {
                 go.AddComponent<UISprite>();
                 if (f.Name.Contains("utton")) go.AddComponent<UIButton>();
             }
             foreach (Type extra in Extras.TryGetValue(f.Name, out Type[] types) ? types : new Type[0])
                 if (go.GetComponent(extra) == null) go.AddComponent(extra);
-            if (Hidden.Contains(f.Name) || (isObject && !go.GetComponent<UISprite>())) go.SetActive(false);
+            if (Hidden.Contains(f.Name) || (isObject && panel)) go.SetActive(false);
             f.SetValue(script, isObject ? (object)go : f.FieldType == typeof(Transform) ? go.transform : go.GetComponent(f.FieldType));
         }
     }

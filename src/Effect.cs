@@ -48,16 +48,15 @@ public class Effect : MonoBehaviour
 
         if (UImanager.Instance.bactive_Upgrade_Saw && UImanager.Instance.burningMode)
         {
-            temp = color + "+" + UImanager.Instance.DumpAddPoint.ToString() + "[4FDFF4FF]" + "(+" + UImanager.Instance.Upgrade_Saw_Array[UImanager.Instance.iSaw_level, 0] + ")";
+            temp = color + "+" + UImanager.Instance.DumpAddPoint.ToString("#,###") + "[4FDFF4FF]" + "(+" + UImanager.Instance.Upgrade_Saw_Array[UImanager.Instance.iSaw_level, 0] + ")";
         }
         else
         {
-            temp = color + "+" + UImanager.Instance.DumpAddPoint.ToString();
+            temp = color + "+" + UImanager.Instance.DumpAddPoint.ToString("#,###");
         }
         
-        // The argument is already a string, so the thousands-separator format does not apply, and
-        // digits appear as DumpAddPoint prints them.
-        return string.Format("{0:#,###}", temp);
+        // The number itself takes the thousands separators, e.g. 12345 shows "+12,345".
+        return temp;
     }
 
     void Ax_Attack()

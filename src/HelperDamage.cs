@@ -63,14 +63,14 @@ public class HelperDamage : MonoBehaviour
         string temp;
         if ( !UImanager.Instance.bHelper_ad_bill)
         {
-            temp = color + "+" + UImanager.Instance.DumpAddPoint.ToString();
+            temp = color + "+" + UImanager.Instance.DumpAddPoint.ToString("#,###");
         }
         else
         {
-            temp = color + "+" + UImanager.Instance.DumpAddPoint.ToString() + "[4FDFF4FF]" + "(+" + UImanager.Instance.Helper_Ad_array[UImanager.Instance.iHelper_ad_bill_level, 0] + ")";
+            temp = color + "+" + UImanager.Instance.DumpAddPoint.ToString("#,###") + "[4FDFF4FF]" + "(+" + UImanager.Instance.Helper_Ad_array[UImanager.Instance.iHelper_ad_bill_level, 0] + ")";
         }
 
-        // Formatting a string ignores the numeric pattern, so no separators are added.
-        return string.Format("{0:#,###}", temp);
+        // The number itself takes the thousands separators, e.g. 12345 shows "+12,345".
+        return temp;
     }
 }

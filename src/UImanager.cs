@@ -700,11 +700,11 @@ public class UImanager : MonoBehaviour
 	
 	void LoadState()
 	{
-		// Rebuilds muscle_cost from level 0 by replaying the btn_MusCleUp increment for each
-		// level, because muscle_cost is not saved. This assumes the field still holds its initial
-		// 500 when LoadState runs. Example: at level 2 the cost is 500 + (500 + 0) + (500 +
-		// 8*1*100) = 2300.
-		for (int i = 0; i < muscleLevel; i++)
+		// Rebuilds muscle_cost by replaying the btn_MusCleUp increment for each level reached,
+		// because muscle_cost is not saved. This assumes the field still holds its initial 500
+		// when LoadState runs. Example: at level 2 the cost is 500 + (500 + 8*1*100) + (500 +
+		// 9*2*100) = 4100.
+		for (int i = 1; i <= muscleLevel; i++)
 		{
 			muscle_cost = muscle_cost + 500 + ((7 + i) * i * 100);
 		}
