@@ -110,7 +110,7 @@ public static class Program
             if (under != null && !Path(go).Contains(under)) continue;
             if (go.GetComponent<UIPanel>() != null) Console.WriteLine(go.name + " (open)");
             UILabel label = go.GetComponent<UILabel>();
-            if (label != null && label.enabled && label.text.Length > 0) Console.WriteLine(go.name + ": " + label.text.Replace("\n", " | "));
+            if (label != null && label.enabled && label.color.a > 0 && label.text.Length > 0) Console.WriteLine(go.name + ": " + label.text.Replace("\n", " | "));
             UISprite sprite = go.GetComponent<UISprite>();
             if (sprite != null && sprite.enabled && sprite.spriteName.Length > 0) Console.WriteLine(go.name + " [" + sprite.spriteName + "]");
         }

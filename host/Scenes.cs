@@ -23,7 +23,7 @@ public static class Scenes
 
     static readonly HashSet<string> Hidden = new HashSet<string>
     {
-        "BBong60", "BBong180", "BBong300", "Auto10", "Auto60", "Auto300", "Helper1", "Helper2", "Helper3", "Clear",
+        "BBong60", "BBong180", "BBong300", "Auto10", "Auto60", "Auto300", "Helper1", "Helper2", "Helper3",
         "already_buy_set_package", "already_buy_set_package_inStore", "already_buy_starter_package",
         "LabelEffect", "AchieveEffect", "ICE_Effect",
     };
@@ -160,7 +160,7 @@ public static class Scenes
             GameObject go = new GameObject(f.Name);
             go.transform.parent = script.transform;
             if (!isObject && f.FieldType != typeof(Transform)) go.AddComponent(f.FieldType);
-            bool panel = f.Name.Contains("Panel") || f.Name.Contains("panel") || f.Name.Contains("Canvas");
+            bool panel = f.Name.Contains("Panel") || f.Name.Contains("panel") || f.Name.Contains("Canvas") || f.Name == "Clear";
             if (isObject && panel) go.AddComponent<UIPanel>();
             else if (isObject)
             {
