@@ -9,7 +9,14 @@ using Xunit;
 
 public sealed class Play
 {
-    static Play() { Device(); Program.Boot(); }
+    static readonly string Root = Path.Combine(Path.GetTempPath(), "game-tests");
+
+    static Play()
+    {
+        if (Directory.Exists(Root)) Directory.Delete(Root, true);
+        Device();
+        Program.Boot();
+    }
 
     readonly StringWriter output = new StringWriter();
     public readonly string Dir;
@@ -27,7 +34,7 @@ public sealed class Play
 
     static string Device()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        string dir = Path.Combine(Root, Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dir);
         return dir;
     }
