@@ -83,7 +83,6 @@ public static class Scenes
         GameObject prefab = GameObject.Prefab(name);
         prefab.AddComponent<UILabel>();
         prefab.AddComponent<TweenPosition>();
-        prefab.AddComponent<TweenAlpha>();
         FieldInfo text = typeof(T).GetField("DamageText");
         text.SetValue(prefab.AddComponent<T>(), prefab);
         return prefab;

@@ -37,7 +37,6 @@ public class Player : MonoBehaviour
     {
         // -2 is the ice axe; any other value is an axe level.
         Show_Weapon = UImanager.Instance.Show_Weapon;
-        WeaponChange();
         Set_Weapon_Image_Idle();
         OnOff_ICE_Effect();
     }

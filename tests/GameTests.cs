@@ -15,6 +15,7 @@ public class GameTests
         Assert.Equal(30060, Play.UI.iPoint);
         Assert.Contains("UiPointLabelObj: 30,060", screen);
         Assert.Contains("Character [player_hit]", screen);
+        Assert.Same(SoundManager.Instance.Hit_Sound, SoundManager.Instance.Effect_source.lastShot);
         Assert.Contains("DamageEffect(Clone): [ffffff]+30,060", play.Run("wait 0.03", "show DamageEffect(Clone)"));
         Assert.Contains("Character [player_idle]", play.Run("wait 0.2", "show Character"));
         Assert.DoesNotContain("DamageEffect", play.Run("wait 1", "show"));

@@ -45,7 +45,7 @@ namespace UnityEngine
         /// <summary>For the start: touches that begin in the next frame.</summary>
         public static void Touch(int count)
         {
-            touches = Enumerable.Range(0, count).Select(i => new Touch { fingerId = i, phase = TouchPhase.Began }).ToArray();
+            touches = Enumerable.Range(0, count).Select(i => new Touch { phase = TouchPhase.Began }).ToArray();
         }
 
         /// <summary>For the start: a key released in the next frame.</summary>

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's value types, time, input, random numbers, logging, textures,
 // audio and colliders: only the members the game's scripts call (and, where marked, the start).
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 
@@ -11,7 +10,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0f) { }
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
@@ -66,9 +64,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random source = new System.Random();
-        /// <summary>For the start and tests: a repeatable sequence.</summary>
-        public static void InitState(int seed) { source = new System.Random(seed); }
+        static readonly System.Random source = new System.Random();
         public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
     }
@@ -81,7 +77,7 @@ namespace UnityEngine
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public struct Touch { public int fingerId; public TouchPhase phase; }
+    public struct Touch { public TouchPhase phase; }
     public enum KeyCode { None = 0, Escape = 27 }
 
     public static class Input
@@ -154,11 +150,11 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool isPlaying;
-        /// <summary>For the tests: the clips played, in order.</summary>
-        public readonly List<AudioClip> played = new List<AudioClip>();
-        public void Play() { isPlaying = clip != null; played.Add(clip); }
+        /// <summary>The last effect played.</summary>
+        public AudioClip lastShot;
+        public void Play() { isPlaying = clip != null; }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip shot) { played.Add(shot); }
+        public void PlayOneShot(AudioClip shot) { lastShot = shot; }
     }
 
     public class BoxCollider : Behaviour { }
@@ -182,7 +178,6 @@ namespace UnityEngine
     {
         public Collision2D(Collider2D other) { collider = other; }
         public Collider2D collider;
-        public GameObject gameObject { get { return collider.gameObject; } }
         public Transform transform { get { return collider.transform; } }
     }
 
