@@ -21,7 +21,7 @@ public static class Program
             if (Console.IsInputRedirected) Console.WriteLine("> " + line);
             Command(line);
         }
-        PlayerPrefs.Save();
+        Application.Quit();
     }
 
     /// <summary>Starts the game as a new process would: fresh static state, the lobby loaded.</summary>
@@ -61,6 +61,8 @@ public static class Program
                 break;
             case "show": Show(arg); break;
             case "scene":
+                // Only a scene that nothing in the game loads; the others are reached the player's way.
+                if (arg != "Inhouse") { Console.WriteLine(arg + " is reached the player's way"); break; }
                 SceneManager.LoadScene(arg);
                 Engine.Frame();
                 break;
@@ -73,6 +75,7 @@ public static class Program
     static void Click(string button, string call)
     {
         string[] parts = call.Split(' ', 2);
+        if (!Scenes.Buttons[SceneManager.GetActiveScene().name].Contains(parts[0])) { Console.WriteLine("no button in this scene calls " + parts[0]); return; }
         string[] target = parts[0].Split('.');
         Type type = typeof(UImanager).Assembly.GetType(target.Length == 2 ? target[0] : "");
         MonoBehaviour script = type == null ? null : UnityEngine.Object.FindObjectOfType(type) as MonoBehaviour;
@@ -102,7 +105,7 @@ public static class Program
         return text;
     }
 
-    /// <summary>Prints each active label's text and sprite's name, under NAME only if given.</summary>
+    /// <summary>Prints each active label's text, sprite's name (and alpha below 1) and slider's value, under NAME only if given.</summary>
     static void Show(string under)
     {
         foreach (GameObject go in Engine.Live().Where(g => g.activeInHierarchy))
@@ -112,7 +115,10 @@ public static class Program
             UILabel label = go.GetComponent<UILabel>();
             if (label != null && label.enabled && label.color.a > 0 && label.text.Length > 0) Console.WriteLine(go.name + ": " + label.text.Replace("\n", " | "));
             UISprite sprite = go.GetComponent<UISprite>();
-            if (sprite != null && sprite.enabled && sprite.spriteName.Length > 0) Console.WriteLine(go.name + " [" + sprite.spriteName + "]");
+            if (sprite != null && sprite.enabled && (sprite.spriteName.Length > 0 || sprite.color.a < 1))
+                Console.WriteLine(go.name + " [" + sprite.spriteName + "]" + (sprite.color.a < 1 ? " alpha " + sprite.color.a.ToString(CultureInfo.InvariantCulture) : ""));
+            UISlider slider = go.GetComponent<UISlider>();
+            if (slider != null) Console.WriteLine(go.name + ": " + slider.value.ToString(CultureInfo.InvariantCulture));
         }
     }
 

@@ -28,6 +28,49 @@ public static class Scenes
         "LabelEffect", "AchieveEffect", "ICE_Effect",
     };
 
+    // The handlers that each scene's buttons call, in place of the scene files' click lists: the
+    // start's `click` presses only these. Store callbacks and the steps the game runs itself after
+    // its checks are no button's.
+    public static readonly Dictionary<string, string[]> Buttons = new Dictionary<string, string[]>
+    {
+        { "LobbyScene", new[] {
+            "LobbyManager.Change_Language", "LobbyManager.Change_Logo", "LobbyManager.btn_Start", "LobbyManager.btn_Help",
+            "LobbyManager.btn_Option", "LobbyManager.btn_More_Game", "LobbyManager.btn_Quit", "LobbyManager.btn_Language",
+            "LobbyManager.e_On", "LobbyManager.e_Off", "LobbyManager.bg_On", "LobbyManager.bg_Off", "LobbyManager.btn_Save",
+            "LobbyManager.btn_no", "LobbyManager.btn_close", "LobbyManager._Test_SaveToCloud", "LobbyManager._Test_LoadFromCloud",
+            "LobbyManager.btn_ad_inhouse", "LobbyManager.Link_Naver_Cafe", "LobbyManager.Link_FaceBook",
+            "LobbyManager.Link_Twitter", "LobbyManager.Link_PrivacyPolicy",
+        } },
+        { "GameScene", new[] {
+            "UImanager.btn_facebook", "UImanager.onClick_inhouse1", "UImanager.onClick_inhouse2", "UImanager.OnChangeTab",
+            "UImanager.btn_Hide_InApp_Notice", "UImanager.Today_Hide_Check", "UImanager.btn_Store", "UImanager.btn_right",
+            "UImanager.btn_left", "UImanager.btn_ax_Upgrade", "UImanager.btn_Item", "UImanager.btn_Skill", "UImanager.btn_Achieve",
+            "UImanager.btn_Ad", "UImanager.btn_Check_Auto_Panel", "UImanager.btn_link_cafe", "UImanager.btn_Exit",
+            "UImanager.Exit_enemy_reward", "UImanager.Exit_ax_reward", "UImanager.btn_Home", "UImanager.btn_Back_Lobby",
+            "UImanager.btn_CreticalUp", "UImanager.btn_MusCleUp", "UImanager.btn_attack_speed_up", "UImanager.btn_HelperTimeUp",
+            "UImanager.btn_ax_up", "UImanager.btn_bbong60", "UImanager.btn_bbong180", "UImanager.btn_bbong300", "UImanager.btn_auto",
+            "UImanager.btn_auto10", "UImanager.btn_auto60", "UImanager.btn_auto300", "UImanager.btn_helper_list",
+            "UImanager.btn_helper", "UImanager.btn_helper1", "UImanager.btn_helper2", "UImanager.btn_helper3",
+            "UImanager.btn_buy_bbong", "UImanager.btn_buy_auto", "UImanager.btn_buy_helper", "UImanager.Set_Upgrade_Saw",
+            "UImanager.btn_Upgrade_Saw_Sansam", "UImanager.btn_game_helper_bill_up", "UImanager.btn_helper_billup_sansam",
+            "UImanager.Just_reward", "UImanager.shop_sam_3300", "UImanager.shop_sam_5500", "UImanager.shop_sam_9900",
+            "UImanager.shop_sam_33000", "UImanager.shop_sam_55000", "UImanager.shop_sam_starter_package",
+            "UImanager.Buy_Starter_Package_InNotice", "UImanager.shop_saw_package", "UImanager.shop_bill_up_package",
+            "UImanager.shop_set_package", "UImanager.Buy_Set_Package_InNotice", "UImanager.hotItem_Button",
+            "UImanager.shop_ticket_1", "UImanager.shop_ticket_2", "UImanager.shop_spc_4", "UImanager.Buy_Event_Package_InNotice",
+            "UImanager.btn_coupon", "UImanager.btn_coupon_eixt", "UImanager.btn_Coupon_OK", "UImanager.coupon_info_exit",
+            "UImanager.Panel_on", "UImanager.btn_In_Dungeon", "UImanager.btn_In_Ad_Dungeon", "UImanager.Set_Buy_Ticket_Panel",
+            "UImanager.Close_Buy_Ticket_Panel", "UImanager.Close_InApp_1", "UImanager.Close_InApp_2", "UImanager.Show_InApp_Event",
+            "UImanager.Close_InApp_Event", "UImanager.Close_Get_Ax",
+            "AdManager.RewardviewAdshow", "AdManager.interstitialAdshow", "AdManager.ShowAdmoborHeyjap",
+            "AchieveManager.btn_reward_0", "AchieveManager.btn_reward_1", "AchieveManager.btn_reward_2",
+            "AchieveManager.btn_reward_3", "AchieveManager.btn_reward_4", "AchieveManager.btn_reward_5",
+            "AchieveManager.btn_reward_6", "AchieveManager.btn_reward_7", "AchieveManager.btn_GPGS_achieve", "Player.btn_wear",
+        } },
+        { "Dungeon", new[] { "DungeonTree.go_GameScene" } },
+        { "Inhouse", new[] { "Inhouse_Scene.btn_Inhouse", "Inhouse_Scene.Back_Lobby" } },
+    };
+
     public static void Register()
     {
         Engine.RegisterScene("LobbyScene", Lobby);

@@ -46,10 +46,10 @@ public class DungeonTests
         Assert.Equal(0, PlayerPrefs.GetInt("Ticket_Count"));
         Assert.Equal(1, PlayerPrefs.GetInt("Buy_Ticket_Count"));
 
-        play.Run("scene GameScene", "wait 1.5", "click btn_dungeon UImanager.Panel_on", "click btn_In_Dungeon UImanager.btn_In_Dungeon");
+        play.Run("tap 1", "wait 60", "click btn_clear DungeonTree.go_GameScene", "wait 1.5", "click btn_dungeon UImanager.Panel_on", "click btn_In_Dungeon UImanager.btn_In_Dungeon");
         Assert.Equal(0, PlayerPrefs.GetInt("Buy_Ticket_Count"));
 
-        play.Run("scene GameScene", "wait 1.5", "click btn_dungeon UImanager.Panel_on", "click btn_In_Dungeon UImanager.btn_In_Dungeon", "click Btn_Ad_In_Dungeon UImanager.btn_In_Ad_Dungeon");
+        play.Run("tap 1", "wait 60", "click btn_clear DungeonTree.go_GameScene", "wait 1.5", "click btn_dungeon UImanager.Panel_on", "click btn_In_Dungeon UImanager.btn_In_Dungeon", "click Btn_Ad_In_Dungeon UImanager.btn_In_Ad_Dungeon");
         Assert.Equal("GameScene", SceneManager.GetActiveScene().name);
     }
 

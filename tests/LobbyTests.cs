@@ -70,7 +70,7 @@ public class LobbyTests
         Assert.Contains("Logo_Image [Logo_elseVersion]", play.Run("show Logo_Image"));
         play.InGame().Run("click btn_store UImanager.btn_Store");
         Assert.Contains("btn_wear_ICE: Buy", play.Run("show btn_wear_ICE"));
-        play.Run("scene LobbyScene", "click Language_Korean LobbyManager.Change_Language 1", "click Language_Korean LobbyManager.Change_Logo 1");
+        play.Run("click btn_home UImanager.btn_Home", "click Language_Korean LobbyManager.Change_Language 1", "click Language_Korean LobbyManager.Change_Logo 1");
         Assert.Contains("Logo_Image [Logo_KoreanVersion]", play.Run("show Logo_Image"));
         Assert.Equal("구매", Localization.Get("G_Store_Btn_Buy"));
     }

@@ -64,6 +64,17 @@ public class ServiceTests
     }
 
     [Fact]
+    public void NoCommandPassesThePurchaseOrTicketCheck()
+    {
+        Play play = new Play().InGame();
+        string said = play.Run("click x IAP_Manager.PurchaseComplete", "scene Dungeon");
+        Assert.Contains("no button in this scene calls IAP_Manager.PurchaseComplete", said);
+        Assert.Equal(3, Play.UI.iSamPoint);
+        Assert.Equal(0, Play.UI.total_purchase);
+        Assert.Equal("GameScene", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
     public void PaidPurchasesGrantWhatTheyName()
     {
         Play play = new Play().InGame();
