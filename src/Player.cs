@@ -61,6 +61,11 @@ public class Player : MonoBehaviour
     void Chop()
     {
         UImanager.Instance.PointAdd();
+        // The saw upgrade adds its hits while burning, as Helper adds its bill upgrade's.
+        if (UImanager.Instance.bactive_Upgrade_Saw && UImanager.Instance.burningMode)
+        {
+            UImanager.Instance.iHitCount += UImanager.Instance.Upgrade_Saw_Array[UImanager.Instance.iSaw_level, 0];
+        }
         EffectManager.Instance.CreateDamageEffet();
         SoundManager.Instance.Hit_Sound_Play();
         Set_Weapon_Image_Hit();

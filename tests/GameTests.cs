@@ -166,11 +166,13 @@ public class GameTests
     [Fact]
     public void AutoChoppingHitsEveryAttackDelayAndIsReused()
     {
-        Play play = With(() => PlayerPrefs.SetInt("iDiaPoint", 6));
+        Play play = With(() => PlayerPrefs.SetInt("iDiaPoint", 11));
         play.Run("click btn_buy_auto UImanager.btn_buy_auto", "click btn_buy_auto UImanager.btn_buy_auto");
+        play.Run("click btn_saw UImanager.Set_Upgrade_Saw", "click btn_saw_dia UImanager.btn_Upgrade_Saw_Sansam");
         play.Run("click Auto UImanager.btn_auto", "click Auto10 UImanager.btn_auto10", "click Auto UImanager.btn_auto");
+        // one chop every 2.15 s: 4 in 10 s, each 1 hit and the saw's 1
         play.Run("wait 9.9");
-        // one chop every 2.15 s: 4 in 10 s
+        Assert.Equal(8f, Play.UI.iHitCount);
         Assert.Equal(12, Play.UI.iPoint);
         Assert.True(Play.UI.burningMode);
         play.Run("wait 0.5");
