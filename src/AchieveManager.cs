@@ -38,7 +38,7 @@ public class AchieveManager : MonoBehaviour {
     void Start () {
         // Total tier count used as the percentage denominator; it must match the sum of all tiers
         // or the bar will not reach 100.
-        all_achieve = 163;
+        all_achieve = 164;
     }
 	
 	/// <summary>
@@ -59,7 +59,7 @@ public class AchieveManager : MonoBehaviour {
     }
     
     void Label_Update(){
-         // Example: 40 of 163 tiers completed gives about 24.5%; the value is clamped at 100 so
+         // Example: 40 of 164 tiers completed gives about 24.4%; the value is clamped at 100 so
          // the slider never exceeds 1.
          achieve_Per = (float)com_achieve/(float)all_achieve * 100f;
         if(achieve_Per >= 100f) {

@@ -182,10 +182,9 @@ public class AdManager : MonoBehaviour {
       interstitialAd.Show();
     }else{
       RequestinterstitialAdAd();
+      // No interstitial was shown, so the lobby loads at once; a shown one loads it on close.
+      SceneManager.LoadScene("LobbyScene");
     }
-
-    // The lobby loads at once, whether or not an interstitial was shown.
-    SceneManager.LoadScene("LobbyScene");
   }
 
   public void HandleRewardBasedVideoClosed(object sender, System.EventArgs args){

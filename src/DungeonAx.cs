@@ -44,10 +44,13 @@ public class DungeonAx : MonoBehaviour {
 
     void OnCollisionEnter2D(Collision2D other)
     {
-        // Any collision stops movement and shows damage text, but only a tree starts the fade.
-        if (other.transform.tag == "Tree" && !Collision) { GetComponent<TweenAlpha>().Play(true); }
-        Collision = true;
-        Damage_Text();
+        // As the trigger: only the first tree contact stops movement, starts the fade and shows damage text.
+        if (other.transform.tag == "Tree" && !Collision)
+        {
+            GetComponent<TweenAlpha>().Play(true);
+            Collision = true;
+            Damage_Text();
+        }
     }
     void OnTriggerEnter2D(Collider2D other)
     {

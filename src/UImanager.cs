@@ -835,6 +835,8 @@ public class UImanager : MonoBehaviour
 		GPGS_HTU_level = GPGS_Helper_level * 10 + 10;
 		// Critical achievements fall every 5 levels. Example: level 12 gives 15.
 		GPGS_criticalLevel = (critical_level / 5 + 1) * 5;
+		// The boost, helper-call and rewarded-ad counts' first tier is 50; the load pass raises it.
+		GPGS_BBong = GPGS_Helper = GPGS_ShowAd = 50;
 
 		// With bLoad true, every achievement at or below the current value is reported again, so
 		// unlocks recorded only on this device are re-sent to Play Games at each start.
@@ -2600,11 +2602,9 @@ public class UImanager : MonoBehaviour
 			}
 
 
-			if (count >= 200)//CgkI0NKVzqcdEAIQfA2
+			if (count >= 200)//CgkI0NKVzqcdEAIQfA
 			{
-				// The achievement id is built by string concatenation with the number 2, so the
-				// suffix is part of the id sent.
-				Social.ReportProgress("CgkI0NKVzqcdEAIQfA" + 2, 100.0f, _callBack);
+				Social.ReportProgress("CgkI0NKVzqcdEAIQfA", 100.0f, _callBack);
 				GPGS_BBong = 500;
 			}
 
@@ -2639,9 +2639,9 @@ public class UImanager : MonoBehaviour
 			}
 
 			
-			if (count == 200)//CgkI0NKVzqcdEAIQfA2
+			if (count == 200)//CgkI0NKVzqcdEAIQfA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQfA" + 2, 100.0f, null);
+				Social.ReportProgress("CgkI0NKVzqcdEAIQfA", 100.0f, null);
 				GPGS_BBong = 500;
 			}
 
@@ -3098,9 +3098,7 @@ public class UImanager : MonoBehaviour
 					Check_GPGS_Load_enemy((int)iEnemyLevel, false);
 					GPGS_iEnemy_level = GPGS_iEnemy_level + 1;
 				}
-                // The event name uses iEnemyLevel+1 after the increment, so it is one level ahead
-                // of the level just reached.
-                FirebaseAnalytics.LogEvent("tree_upgrade_"+(iEnemyLevel+1));
+                FirebaseAnalytics.LogEvent("tree_upgrade_"+iEnemyLevel);
                 iHitCount = 0;
 				Decide_Enemy_Hp();
 				Set_Enemy_Position();
@@ -3112,12 +3110,13 @@ public class UImanager : MonoBehaviour
     public void setEnemy(int idx)
     {
         // From level 20 on, the tree sprite is swapped onto Enemy2 and Enemy is hidden. The depth
-        // check makes the swap happen only once, because depth is set to 3 the first time.
+        // check makes the swap happen only once, because depth is set to 3 the first time; the
+        // sprite follows the level.
         if (idx >= 20)
         {
+            Enemy2.GetComponent<UISprite>().spriteName = idx.ToString();
             if(Enemy2.GetComponent<UISprite>().depth < 1)
             {
-                Enemy2.GetComponent<UISprite>().spriteName = idx.ToString();
                 Enemy2.GetComponent<UISprite>().depth = 3;
                 Enemy2.transform.localPosition = new Vector3(10f, 70f, 0f);
 
@@ -3683,9 +3682,9 @@ public class UImanager : MonoBehaviour
 	
 	bool Critical()
 	{
-		// Random.Range with ints excludes the upper bound, so this rolls 1..99, and a roll below
+		// Random.Range with ints excludes the upper bound, so this rolls 0..99, and a roll below
 		// Criticalpercent (2% per level) is a critical.
-		System.Int32 Critical_per = UnityEngine.Random.Range(1, 100);
+		System.Int32 Critical_per = UnityEngine.Random.Range(0, 100);
 		
 		if (Critical_per < Criticalpercent) {
 			bCretical = true;
@@ -4355,6 +4354,7 @@ public class UImanager : MonoBehaviour
 	{
         string temp_1 = Localization.Get("G_Reward_Arrival_Tree");
         string temp_2 = Localization.Get("G_Reward_Tree");
+        int pre_reward_value = enemy_reward_value;
 
         // Reward is 3 up to tree level 5, then 3 + (level-1)/5 in integer math. Example: level 12
         // gives 5.
@@ -4375,7 +4375,7 @@ public class UImanager : MonoBehaviour
         // is reused, so it is not lost.
         if (enemy_reward_panel.activeSelf == true)
         {
-            Increse_iSam(enemy_reward_value);
+            Increse_iSam(pre_reward_value);
             enemy_reward_panel.SetActive(true);
         }
         else

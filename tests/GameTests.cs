@@ -42,16 +42,28 @@ public class GameTests
     [Fact]
     public void TreeLevelsUpAtItsHpAndPaysItsReward()
     {
-        Play play = With(() => { PlayerPrefs.SetFloat("iEnemyLevel", 5); PlayerPrefs.SetFloat("iHitCount", 7499); });
+        Play play = With(() => { PlayerPrefs.SetFloat("iEnemyLevel", 4); PlayerPrefs.SetFloat("iHitCount", 3999); });
+        play.Run("tap 1");
+        Play.UI.iHitCount = 7499;
         string screen = play.Run("tap 1", "show");
         Assert.Equal(6f, Play.UI.iEnemyLevel);
+        // the level-5 reward still pending is paid at its own value, 3
+        Assert.Equal(6, Play.UI.iSamPoint);
         Assert.Contains("enemy_reward_panel (open)", screen);
         Assert.Contains("enemy_Info_label: Tree level 6 reached!", screen);
         Assert.Contains("BGSprite [Gamebg2]", screen);
         Assert.Contains("Enemy [6]", screen);
         play.Run("click btn_just UImanager.Just_reward", "click btn_just UImanager.Just_reward");
         // 3 + (6 - 1) / 5 = 4, paid once
-        Assert.Equal(7, Play.UI.iSamPoint);
+        Assert.Equal(10, Play.UI.iSamPoint);
+    }
+
+    [Fact]
+    public void TreesFrom20AreDrawnOnEnemy2WithTheirLevel()
+    {
+        Play play = With(() => { PlayerPrefs.SetFloat("iEnemyLevel", 20); PlayerPrefs.SetFloat("iHitCount", 13999999); });
+        Assert.Contains("Enemy2 [20]", play.Run("show Enemy2"));
+        Assert.Contains("Enemy2 [21]", play.Run("tap 1", "show Enemy2"));
     }
 
     [Fact]
@@ -147,11 +159,12 @@ public class GameTests
     [Fact]
     public void AxBoostIsBoughtUsedAndReusedOnAuto()
     {
-        Play play = With(() => PlayerPrefs.SetInt("iDiaPoint", 5));
+        Play play = With(() => { PlayerPrefs.SetInt("iDiaPoint", 5); PlayerPrefs.SetInt("BBong_count", 49); });
         play.Run("click btn_buy_bbong UImanager.btn_buy_bbong", "click btn_buy_bbong UImanager.btn_buy_bbong");
         Assert.Equal(2, Play.UI.iBBong);
         Assert.Equal(3, Play.UI.iSamPoint);
-        play.Run("click BBong UImanager.btn_ax_up", "click BBong60 UImanager.btn_bbong60", "click BBong UImanager.btn_ax_up", "tap 1");
+        // the 50th boost reaches the first tier of its achievement
+        Assert.Contains("achievement CgkI0NKVzqcdEAIQeg 100%", play.Run("click BBong UImanager.btn_ax_up", "click BBong60 UImanager.btn_bbong60", "click BBong UImanager.btn_ax_up", "tap 1"));
         Assert.True(Play.UI.bax_up);
         Assert.True(Play.UI.Auto_use_BBong);
         Assert.Equal(6, Play.UI.iPoint);
@@ -198,13 +211,14 @@ public class GameTests
     [Fact]
     public void AchievementRewardsAreClaimedOncePerGoal()
     {
-        Play play = With(() => PlayerPrefs.SetFloat("iEnemyLevel", 2));
+        Play play = With(() => { PlayerPrefs.SetFloat("iEnemyLevel", 2); PlayerPrefs.SetInt("com_achieve", 162); });
         string screen = play.Run("click btn_achieve UImanager.btn_Achieve", "show AchieveManager");
         Assert.Contains("reward_0_label: 2 / 2", screen);
         play.Run("click btn_reward_0 AchieveManager.btn_reward_0", "click btn_reward_0 AchieveManager.btn_reward_0");
         Assert.Equal(8, Play.UI.iSamPoint);
         Assert.Equal(3, AchieveManager.Instance.goal_Enemy_level);
-        Assert.Contains("achieve_label: 0.6%", play.Run("show achieve_label"));
+        // 163 of the 164 tiers
+        Assert.Contains("achieve_label: 99.4%", play.Run("show achieve_label"));
     }
 
     [Fact]
