@@ -159,7 +159,6 @@ public static class Scenes
         gun.Ax = ax;
         gun.Tree = tree.gameObject;
         gun.Gun = new GameObject("Gun");
-        gun.Gun.transform.localPosition = new Vector3(-300, 70, 0);
     }
 
     static void Inhouse()

@@ -181,9 +181,13 @@ public class AdManager : MonoBehaviour {
     if(interstitialAd.IsLoaded()){
       interstitialAd.Show();
     }else{
+      // No interstitial was shown, so the back-to-lobby button loads the lobby at once; a shown
+      // one loads it on close.
+      if(BackHome){
+        SceneManager.LoadScene("LobbyScene");
+      }
+      interstitialAd.Destroy();
       RequestinterstitialAdAd();
-      // No interstitial was shown, so the lobby loads at once; a shown one loads it on close.
-      SceneManager.LoadScene("LobbyScene");
     }
   }
 
@@ -288,6 +292,7 @@ public class AdManager : MonoBehaviour {
                                        ShowReward = false;
                                        break;
     }
+    ShowReward = false;
     Change_Sound_State();
     tempType = ads_type.none;
   }

@@ -15,7 +15,7 @@ public class DungeonAx : MonoBehaviour {
         transform.localScale = new Vector3(-1, 1, 1);
 
         GetComponent<TweenAlpha>().Play(false);
-        Start_Position = transform.position;
+        Start_Position = transform.localPosition;
 	}
 	
 	// Update is called once per frame
@@ -83,7 +83,7 @@ public class DungeonAx : MonoBehaviour {
         clone.transform.parent = transform.parent;
         clone.transform.localPosition = transform.localPosition;
         clone.transform.localScale = new Vector3(1.3f, 1.3f,0);
-        clone.transform.rotation = new Quaternion(0, 0, 0, 0);
+        clone.transform.rotation = Quaternion.identity;
         clone.GetComponent<TweenPosition>().from = transform.localPosition;
         clone.GetComponent<TweenPosition>().to = new Vector3(150, 420, 0);
         clone.GetComponent<TweenPosition>().duration = 2;

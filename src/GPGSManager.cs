@@ -53,6 +53,7 @@ public class GPGSManager : MonoBehaviour
         else if (_instance != this)
         {
             Destroy(this.gameObject);
+            return;
         }
 
         DontDestroyOnLoad(this.gameObject);
@@ -73,7 +74,10 @@ public class GPGSManager : MonoBehaviour
                 }
             });
         }
-        GooglePlayGames.PlayGamesPlatform.Instance.ShowAchievementsUI();
+        else
+        {
+            GooglePlayGames.PlayGamesPlatform.Instance.ShowAchievementsUI();
+        }
     }
 
     public void LoginGPGS(bool bRetry)
@@ -202,8 +206,15 @@ public class GPGSManager : MonoBehaviour
             else
             {
                 setTextLog("load ok : ");
-                load_state = 0;
-                LoadDataFromCloud(strResData);
+                try
+                {
+                    LoadDataFromCloud(strResData);
+                    load_state = 0;
+                }
+                catch (Exception)
+                {
+                    load_state = -1;
+                }
             }
         });
 #endif
@@ -275,7 +286,7 @@ public class GPGSManager : MonoBehaviour
         strData += ":" + PlayerPrefs.GetInt("total_purchase", 0);
 
         strData += ":" + PlayerPrefs.GetInt("buy_once_IAP_starter_package", 0);
-        strData += ":" + PlayerPrefs.GetString("Nick_Name", string.Empty);
+        strData += ":" + PlayerPrefs.GetString("Nick_Name", string.Empty).Replace("%", "%25").Replace(":", "%3A");
         strData += ":" + PlayerPrefs.GetInt("Ticket_Count",2);
         strData += ":" + PlayerPrefs.GetInt("Buy_Ticket_Count",0);
 
@@ -383,7 +394,7 @@ public class GPGSManager : MonoBehaviour
         if(dataVersion >= 23101)
         {
             PlayerPrefs.SetInt("buy_once_IAP_starter_package", int.Parse(strDataArray[57]));
-            PlayerPrefs.SetString("Nick_Name", strDataArray[58].ToString());
+            PlayerPrefs.SetString("Nick_Name", strDataArray[58].ToString().Replace("%3A", ":").Replace("%25", "%"));
         }
 
         if(dataVersion >= 24601)
@@ -492,6 +503,7 @@ public class GPGSManager : MonoBehaviour
                 savedImage.Apply();
                 Debug.Log("Captured screen: " + savedImage);
                 byte[] pngData = (savedImage != null) ? savedImage.EncodeToPNG() : null;
+                Destroy(savedImage);
                 Debug.Log("Saving to " + game);
                 setTextLog("save_ 7 1");
                     string desc = strSaveData;

@@ -57,7 +57,10 @@ public class DungeonTests
     public void TheRunCountsDownThrowsAxesAndCarriesTheWoodBackOnce()
     {
         Play play = Axe64();
+        // A video's completed callback that comes after its reward was granted leaves the dungeon's music playing.
+        AdManager.instance.HandleRewardBasedVideoCompleted(null, EventArgs.Empty);
         play.Run("click btn_dungeon UImanager.Panel_on", "click btn_In_Dungeon UImanager.btn_In_Dungeon", "wait 0.5");
+        Assert.Same(SoundManager.Instance.Dungeon_Sound, SoundManager.Instance.Hit_source.clip);
         Assert.Contains("Timmer: Tap to start", play.Run("show Timmer"));
         play.Run("tap 1", "wait 1", "tap 3", "wait 1");
         string screen = play.Run("show");

@@ -108,7 +108,7 @@ public class ServiceTests
     [Fact]
     public void CloudSaveAndLoadBringProgressBackToAWipedDevice()
     {
-        Play play = new Play().InGame();
+        Play play = new Play("en-US", () => PlayerPrefs.SetString("Nick_Name", "Kim:1")).InGame();
         play.Run("tap 20", "click btn_home UImanager.btn_Home", "click btn_option LobbyManager.btn_Option", "click btn_save LobbyManager.btn_Save",
             "click btn_Cloud_Save LobbyManager._Test_SaveToCloud");
         Assert.Contains("Saving_state_Label: Saving.", play.Run("show Saving_state_Label"));
@@ -120,6 +120,7 @@ public class ServiceTests
         play.Restart();
         play.Run("click btn_option LobbyManager.btn_Option", "click btn_Cloud_Load LobbyManager._Test_LoadFromCloud");
         Assert.Contains("loading_state_Label: Loaded", play.Run("wait 1.6", "show loading_state_Label"));
+        Assert.Equal("Kim:1", PlayerPrefs.GetString("Nick_Name"));
         play.Run("wait 2", "click btn_close LobbyManager.btn_close");
         play.InGame();
         Assert.Equal(60, Play.UI.iPoint);
