@@ -34,17 +34,17 @@ public class DungeonGun : MonoBehaviour {
                             SoundManager.Instance.Shoot_Sound_Play();
                             // The vertical start offset ranges from -100 to 99; the target lands
                             // 50 to 70 units below the tree.
-                            int ran = Random.Range(-100, 100);
-                            float ran2 = Random.Range(-50f, -70f);
+                            int start_offset = Random.Range(-100, 100);
+                            float end_offset = Random.Range(-50f, -70f);
                             GameObject clone = Instantiate(Ax) as GameObject;
                             clone.transform.parent = Gun.transform;
                             clone.transform.localPosition = Vector3.zero;
-                            clone.transform.localPosition += new Vector3(0, ran, 0);
+                            clone.transform.localPosition += new Vector3(0, start_offset, 0);
                             // The sprite name must follow the "item" plus weapon level pattern in
                             // the atlas.
                             clone.GetComponent<UISprite>().spriteName = "item" + DungeonManager.Instance.Weapon_Level;
                             Vector3 end = Tree.transform.localPosition;
-                            end += new Vector3(0, ran2, 0);
+                            end += new Vector3(0, end_offset, 0);
                             clone.GetComponent<DungeonAx>().End_Position = end;
                             DungeonManager.Instance.Hit_Count++;
                         }

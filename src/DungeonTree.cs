@@ -67,9 +67,9 @@ public class DungeonTree : MonoBehaviour {
             GetComponent<UISprite>().spriteName = Tree_Level.ToString();
         }
         if (DungeonManager.Instance.Dungeon_End){
-          string temp1 = Localization.Get("G_DG_Clear_Info_1");
-          string temp2 = Localization.Get("G_DG_Clear_Info_2");
-          Clear_reward.text = temp1 + DungeonManager.Instance.Dungeon_Wood.ToString("n0")+"\n\n"+ temp2 + DungeonManager.Instance.Hit_Count.ToString("n0");
+          string wood_text = Localization.Get("G_DG_Clear_Info_1");
+          string hits_text = Localization.Get("G_DG_Clear_Info_2");
+          Clear_reward.text = wood_text + DungeonManager.Instance.Dungeon_Wood.ToString("n0")+"\n\n"+ hits_text + DungeonManager.Instance.Hit_Count.ToString("n0");
           Clear.SetActive(true);
         }
         // This divisor must follow the same max-HP formula as the level-up code, or the bar will

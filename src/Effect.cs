@@ -44,19 +44,19 @@ public class Effect : MonoBehaviour
     /// </summary>
     public string GetThousandCommaText(string color)
     {
-        string temp;
+        string text;
 
         if (UImanager.Instance.bactive_Upgrade_Saw && UImanager.Instance.burningMode)
         {
-            temp = color + "+" + UImanager.Instance.DumpAddPoint.ToString("#,###") + "[4FDFF4FF]" + "(+" + UImanager.Instance.Upgrade_Saw_Array[UImanager.Instance.iSaw_level, 0] + ")";
+            text = color + "+" + UImanager.Instance.DumpAddPoint.ToString("#,###") + "[4FDFF4FF]" + "(+" + UImanager.Instance.Upgrade_Saw_Array[UImanager.Instance.iSaw_level, 0] + ")";
         }
         else
         {
-            temp = color + "+" + UImanager.Instance.DumpAddPoint.ToString("#,###");
+            text = color + "+" + UImanager.Instance.DumpAddPoint.ToString("#,###");
         }
         
         // The number itself takes the thousands separators, e.g. 12345 shows "+12,345".
-        return temp;
+        return text;
     }
 
     void Ax_Attack()

@@ -60,17 +60,17 @@ public class HelperDamage : MonoBehaviour
     /// </summary>
     public string GetThousandCommaText(string color)
     {
-        string temp;
+        string text;
         if ( !UImanager.Instance.bHelper_ad_bill)
         {
-            temp = color + "+" + UImanager.Instance.DumpAddPoint.ToString("#,###");
+            text = color + "+" + UImanager.Instance.DumpAddPoint.ToString("#,###");
         }
         else
         {
-            temp = color + "+" + UImanager.Instance.DumpAddPoint.ToString("#,###") + "[4FDFF4FF]" + "(+" + UImanager.Instance.Helper_Ad_array[UImanager.Instance.iHelper_ad_bill_level, 0] + ")";
+            text = color + "+" + UImanager.Instance.DumpAddPoint.ToString("#,###") + "[4FDFF4FF]" + "(+" + UImanager.Instance.Helper_Ad_array[UImanager.Instance.iHelper_ad_bill_level, 0] + ")";
         }
 
         // The number itself takes the thousands separators, e.g. 12345 shows "+12,345".
-        return temp;
+        return text;
     }
 }

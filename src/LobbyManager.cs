@@ -115,10 +115,10 @@ public class LobbyManager : MonoBehaviour
 
     void Get_Saved_Sound_State()
     {
-        int temp1 = PlayerPrefs.GetInt("Load_BG_State", 0);
-        int temp2 = PlayerPrefs.GetInt("Load_Effect_State", 0);
+        int bg_state = PlayerPrefs.GetInt("Load_BG_State", 0);
+        int effect_state = PlayerPrefs.GetInt("Load_Effect_State", 0);
 
-        if (temp1 == 1)
+        if (bg_state == 1)
         {
             bg_Off();
             btn_BGSound_On.GetComponent<UIToggle>().startsActive = false;
@@ -132,7 +132,7 @@ public class LobbyManager : MonoBehaviour
             btn_BGSound_Off.GetComponent<UIToggle>().startsActive = false;
         }
 
-        if (temp2 == 1)
+        if (effect_state == 1)
         {
             e_Off();
             btn_EffectSound_On.GetComponent<UIToggle>().startsActive = false;
@@ -419,9 +419,9 @@ public class LobbyManager : MonoBehaviour
 
     IEnumerator Update_saving_label()
     {
-        string str_loc_0 = Localization.Get("L_Save_Label_0");
-        string str_loc_1 = Localization.Get("L_Save_Label_1");
-        string str_loc_2 = Localization.Get("L_Save_Label_2");
+        string failed_text = Localization.Get("L_Save_Label_0");
+        string saved_text = Localization.Get("L_Save_Label_1");
+        string saving_text = Localization.Get("L_Save_Label_2");
         while (true)
         {
             // Loops while the state is 1, three dots at 0.5 s each; state 0 shows the success
@@ -429,19 +429,19 @@ public class LobbyManager : MonoBehaviour
             // panels.
             if (GPGSManager.Instance.save_state == 1)
             {
-                Saving_state_Label.text = str_loc_2 + ".";
+                Saving_state_Label.text = saving_text + ".";
                 yield return new WaitForSeconds(0.5f);
-                Saving_state_Label.text = str_loc_2 + "..";
+                Saving_state_Label.text = saving_text + "..";
                 yield return new WaitForSeconds(0.5f);
-                Saving_state_Label.text = str_loc_2 + "...";
+                Saving_state_Label.text = saving_text + "...";
                 yield return new WaitForSeconds(0.5f);
             }else if(GPGSManager.Instance.save_state == 0)
             {
-                Saving_state_Label.text = str_loc_1;
+                Saving_state_Label.text = saved_text;
                 yield return new WaitForSeconds(0.5f);
                 Saving_state_Label.text = string.Empty;
                 yield return new WaitForSeconds(0.5f);
-                Saving_state_Label.text = str_loc_1;
+                Saving_state_Label.text = saved_text;
                 yield return new WaitForSeconds(0.5f);
                 Saving_state_Label.text = string.Empty;
                 yield return new WaitForSeconds(0.5f);
@@ -451,11 +451,11 @@ public class LobbyManager : MonoBehaviour
             }
             else
             {
-                Saving_state_Label.text = str_loc_0;
+                Saving_state_Label.text = failed_text;
                 yield return new WaitForSeconds(0.5f);
                 Saving_state_Label.text = string.Empty;
                 yield return new WaitForSeconds(0.5f);
-                Saving_state_Label.text = str_loc_0;
+                Saving_state_Label.text = failed_text;
                 yield return new WaitForSeconds(0.5f);
                 Saving_state_Label.text = string.Empty;
                 yield return new WaitForSeconds(0.5f);
@@ -468,29 +468,29 @@ public class LobbyManager : MonoBehaviour
 
     IEnumerator Update_loading_label()
     {
-        string str_loc_0 = Localization.Get("L_Load_Label_0");
-        string str_loc_1 = Localization.Get("L_Load_Label_1");
-        string str_loc_2 = Localization.Get("L_Load_Label_2");
+        string failed_text = Localization.Get("L_Load_Label_0");
+        string loaded_text = Localization.Get("L_Load_Label_1");
+        string loading_text = Localization.Get("L_Load_Label_2");
         while (true)
         {
             // Same rules as saving: state 1 keeps looping, 0 shows success, any other value shows
             // failure, and both close the panel after about 2 seconds.
             if (GPGSManager.Instance.load_state == 1)
             {
-                loading_state_Label.text = str_loc_2 + ".";
+                loading_state_Label.text = loading_text + ".";
                 yield return new WaitForSeconds(0.5f);
-                loading_state_Label.text = str_loc_2 + "..";
+                loading_state_Label.text = loading_text + "..";
                 yield return new WaitForSeconds(0.5f);
-                loading_state_Label.text = str_loc_2 + "...";
+                loading_state_Label.text = loading_text + "...";
                 yield return new WaitForSeconds(0.5f);
             }
             else if (GPGSManager.Instance.load_state == 0)
             {
-                loading_state_Label.text = str_loc_1;
+                loading_state_Label.text = loaded_text;
                 yield return new WaitForSeconds(0.5f);
                 loading_state_Label.text = string.Empty;
                 yield return new WaitForSeconds(0.5f);
-                loading_state_Label.text = str_loc_1;
+                loading_state_Label.text = loaded_text;
                 yield return new WaitForSeconds(0.5f);
                 loading_state_Label.text = string.Empty;
                 yield return new WaitForSeconds(0.5f);
@@ -499,11 +499,11 @@ public class LobbyManager : MonoBehaviour
             }
             else
             {
-                loading_state_Label.text = str_loc_0;
+                loading_state_Label.text = failed_text;
                 yield return new WaitForSeconds(0.5f);
                 loading_state_Label.text = string.Empty;
                 yield return new WaitForSeconds(0.5f);
-                loading_state_Label.text = str_loc_0;
+                loading_state_Label.text = failed_text;
                 yield return new WaitForSeconds(0.5f);
                 loading_state_Label.text = string.Empty;
                 yield return new WaitForSeconds(0.5f);
@@ -516,9 +516,9 @@ public class LobbyManager : MonoBehaviour
     {
         // Indexed by rand, which is 0 to 3, so it must keep exactly four entries in the same order
         // as the links below.
-        string[] arr = { "marco", "zigball", "highball", "mergetops" };
+        string[] game_names = { "marco", "zigball", "highball", "mergetops" };
 
-        Firebase.Analytics.FirebaseAnalytics.LogEvent("btn_lobby_inhouse_" + arr[rand]);
+        Firebase.Analytics.FirebaseAnalytics.LogEvent("btn_lobby_inhouse_" + game_names[rand]);
         if (rand == 0)
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.brivevik.marco&referrer=utm_source%3dinhouse%26utm_medium%3ddokki_lobby");
         else if (rand == 1)

@@ -140,7 +140,7 @@ public class UImanager : MonoBehaviour
 	GameObject Weapon_Panel;
 	GameObject Weapon_Image;    
 	int weapon_no;  
-	float Temp2;
+	float muscle_bonus;
 	string find;
 
 	public int critical_cost = 500;
@@ -3185,8 +3185,8 @@ public class UImanager : MonoBehaviour
 
 	public void btn_Store()
 	{
-		string temp_3 = Localization.Get("G_Store_Btn_Buy");
-		string temp_4 = Localization.Get("G_Ax_Btn_Equipment");
+		string buy_text = Localization.Get("G_Store_Btn_Buy");
+		string equip_text = Localization.Get("G_Ax_Btn_Equipment");
 
 		FirebaseAnalytics.LogEvent("btn_store");
 		
@@ -3200,12 +3200,12 @@ public class UImanager : MonoBehaviour
 
 			if (summer_event_buy == 0)
 			{
-				btn_wear_ICE.GetComponentInChildren<UILabel>().text = temp_3;
+				btn_wear_ICE.GetComponentInChildren<UILabel>().text = buy_text;
 			}
 			else
 			{
 				Ice_ax_info.enabled = false;
-				btn_wear_ICE.GetComponentInChildren<UILabel>().text = temp_4;
+				btn_wear_ICE.GetComponentInChildren<UILabel>().text = equip_text;
 			}
             Update_Ax_Info();
 			newDialog = true;
@@ -3328,11 +3328,11 @@ public class UImanager : MonoBehaviour
 	
 	void Update_Ax_Info()
 	{
-		string temp_5 = Localization.Get("G_Ax_Info_Label");
-		string temp_6 = Localization.Get("G_Ax_Info_Price");
+		string level_text = Localization.Get("G_Ax_Info_Label");
+		string price_text = Localization.Get("G_Ax_Info_Price");
 
-		next_label_1.text = temp_5 + iWeaponLevel;
-		next_label_2.text = temp_6 + needIpoint.ToString("n0");
+		next_label_1.text = level_text + iWeaponLevel;
+		next_label_2.text = price_text + needIpoint.ToString("n0");
 	}
 
     public void Update_Show_Weapon()
@@ -3397,8 +3397,8 @@ public class UImanager : MonoBehaviour
 
     public void btn_Ad()
 	{
-        string temp_2 = Localization.Get("G_Store_Hot_Item_Label_1");
-        string temp_7 = Localization.Get("G_Store_Event_Package");
+        string starter_text = Localization.Get("G_Store_Hot_Item_Label_1");
+        string event_text = Localization.Get("G_Store_Event_Package");
 
         FirebaseAnalytics.LogEvent("btn_free");
 
@@ -3428,7 +3428,7 @@ public class UImanager : MonoBehaviour
 				}
 				else
 				{
-                    hot_item_label.text = temp_2 + IAP_Manager.me.munit[5] + "[-]";
+                    hot_item_label.text = starter_text + IAP_Manager.me.munit[5] + "[-]";
                 }
 			}
 			else if(popup_state == 2)
@@ -3437,7 +3437,7 @@ public class UImanager : MonoBehaviour
                 {
                     Debug.Log("■■로비씬부터 시작할 것■■");
                 }
-                hot_item_label.text = temp_7 + IAP_Manager.me.munit[11] + "[-]";
+                hot_item_label.text = event_text + IAP_Manager.me.munit[11] + "[-]";
             }
 
             Update_Store_Panel_Label();
@@ -3538,13 +3538,13 @@ public class UImanager : MonoBehaviour
 	{
 		DumpAddPoint = AddPoint * iWeaponLevel * iWeaponLevel;
 		
-		float temp3 = (AddPoint * iWeaponLevel / 100f) * 20f * iEnemyLevel;
+		float level_bonus = (AddPoint * iWeaponLevel / 100f) * 20f * iEnemyLevel;
 		
-		DumpAddPoint += (int)temp3;
+		DumpAddPoint += (int)level_bonus;
 		
-		Temp2 = (DumpAddPoint / 100f) * 2.5f * muscleLevel;
+		muscle_bonus = (DumpAddPoint / 100f) * 2.5f * muscleLevel;
 		
-		DumpAddPoint += (int)Temp2;
+		DumpAddPoint += (int)muscle_bonus;
 
         // Dungeon damage takes the pre-critical value, so it matches Dungeon_Damage_Check.
         Dungeon_Damage = DumpAddPoint;
@@ -4001,62 +4001,62 @@ public class UImanager : MonoBehaviour
 
     private void Update_Skill_Panel_Label()
     {
-        string temp_1 = Localization.Get("G_Upgrade_Cost_Label");
+        string cost_text = Localization.Get("G_Upgrade_Cost_Label");
 
-        critical_up_label.text = "LV. " + critical_level + "  (+" + Criticalpercent + "%)"+"\n\n" + temp_1 + critical_cost.ToString("n0");
-        muscle_up_label.text = "LV. " + muscleLevel + "  (+" + (muscleLevel * 2.5f) + "%)" + "\n\n" + temp_1 + muscle_cost.ToString("n0");
-        attack_speed_up_label.text = "LV. " + asulevel + "  (-" + delayTimeUp + "''" + ")" + "\n\n" + temp_1   + asu_cost.ToString("n0");
-        helper_time_up_label.text = "LV. " + htulevel + "  (+" + (HelperUp) + "''" + ")" + "\n\n"  + temp_1      + htu_cost.ToString("n0");
+        critical_up_label.text = "LV. " + critical_level + "  (+" + Criticalpercent + "%)"+"\n\n" + cost_text + critical_cost.ToString("n0");
+        muscle_up_label.text = "LV. " + muscleLevel + "  (+" + (muscleLevel * 2.5f) + "%)" + "\n\n" + cost_text + muscle_cost.ToString("n0");
+        attack_speed_up_label.text = "LV. " + asulevel + "  (-" + delayTimeUp + "''" + ")" + "\n\n" + cost_text   + asu_cost.ToString("n0");
+        helper_time_up_label.text = "LV. " + htulevel + "  (+" + (HelperUp) + "''" + ")" + "\n\n"  + cost_text      + htu_cost.ToString("n0");
     }
 
     private void Update_Store_Panel_Label()
     {
-        string temp_4 = Localization.Get("G_Store_Sansam_Item_1");
-        string temp_5 = Localization.Get("G_Store_Sansam_Item_2");
-        string temp_6 = Localization.Get("G_Store_Sansam_Item_3");
-        string temp_7 = Localization.Get("G_Store_Sansam_Item_4");
-        string temp_8 = Localization.Get("G_Store_Sansam_Item_5");
+        string dia_500_text = Localization.Get("G_Store_Sansam_Item_1");
+        string dia_800_text = Localization.Get("G_Store_Sansam_Item_2");
+        string dia_1500_text = Localization.Get("G_Store_Sansam_Item_3");
+        string dia_5000_text = Localization.Get("G_Store_Sansam_Item_4");
+        string dia_8000_text = Localization.Get("G_Store_Sansam_Item_5");
         string temp_9 = Localization.Get("G_Store_Sansam_Item_6");
 
-        string temp_10 = Localization.Get("G_Store_Upgrade_Saw");
-        string temp_11 = Localization.Get("G_Store_Upgrade_Bill");
+        string saw_text = Localization.Get("G_Store_Upgrade_Saw");
+        string bill_text = Localization.Get("G_Store_Upgrade_Bill");
 
-        string temp_12 = Localization.Get("G_Store_Package_Starter");
-        string temp_13 = Localization.Get("G_Store_Package_Set");
+        string starter_text = Localization.Get("G_Store_Package_Starter");
+        string set_text = Localization.Get("G_Store_Package_Set");
 
-        string temp_14 = Localization.Get("G_Store_Event_Package");
+        string event_text = Localization.Get("G_Store_Event_Package");
 
-        item0_label.text = temp_4 + IAP_Manager.me.munit[0] + "[-]";
-        item1_label.text = temp_5 + IAP_Manager.me.munit[1] + "[-]";
-        item2_label.text = temp_6 + IAP_Manager.me.munit[2] + "[-]";
-        item3_label.text = temp_7 + IAP_Manager.me.munit[3] + "[-]";
-        item4_label.text = temp_8 + IAP_Manager.me.munit[4] + "[-]";
-        item6_label.text = temp_10 + IAP_Manager.me.munit[6] + "[-]";
-        item7_label.text = temp_11 + IAP_Manager.me.munit[7] + "[-]";
-        item8_label.text = temp_12 + IAP_Manager.me.munit[5] + "[-]";
+        item0_label.text = dia_500_text + IAP_Manager.me.munit[0] + "[-]";
+        item1_label.text = dia_800_text + IAP_Manager.me.munit[1] + "[-]";
+        item2_label.text = dia_1500_text + IAP_Manager.me.munit[2] + "[-]";
+        item3_label.text = dia_5000_text + IAP_Manager.me.munit[3] + "[-]";
+        item4_label.text = dia_8000_text + IAP_Manager.me.munit[4] + "[-]";
+        item6_label.text = saw_text + IAP_Manager.me.munit[6] + "[-]";
+        item7_label.text = bill_text + IAP_Manager.me.munit[7] + "[-]";
+        item8_label.text = starter_text + IAP_Manager.me.munit[5] + "[-]";
         if (popup_state == 1)
         {
-            item9_label.text = temp_13 + IAP_Manager.me.munit[8] + "[-]";
+            item9_label.text = set_text + IAP_Manager.me.munit[8] + "[-]";
         }
         if (popup_state == 2)
         {
-            item10_label.text = temp_14 + IAP_Manager.me.munit[11] + "[-]";
+            item10_label.text = event_text + IAP_Manager.me.munit[11] + "[-]";
         }
     }
 
     private void Update_Upgrade_bill_Panel_Label()
     {
-        string temp_1 = Localization.Get("G_Now_Hit_Count_Label");
-        string temp_2 = Localization.Get("G_Hit_Count_Label");
-        string temp_3 = Localization.Get("G_Duration_Label");
+        string now_hits_text = Localization.Get("G_Now_Hit_Count_Label");
+        string hits_text = Localization.Get("G_Hit_Count_Label");
+        string duration_text = Localization.Get("G_Duration_Label");
 
         pre_bill_lv.text = "Lv. " + (iHelper_ad_bill_level+1).ToString();
         bar_bill_info.text = iHelper_ad_bill_Stack.ToString() + " / " + Helper_Ad_array[iHelper_ad_bill_level, 1].ToString();
-        info_bill_1.text = temp_1 + Helper_Ad_array[iHelper_ad_bill_level, 0].ToString() + " / " + temp_3 + Helper_Ad_array[iHelper_ad_bill_level, 2].ToString() + "''";
+        info_bill_1.text = now_hits_text + Helper_Ad_array[iHelper_ad_bill_level, 0].ToString() + " / " + duration_text + Helper_Ad_array[iHelper_ad_bill_level, 2].ToString() + "''";
 
         if (iHelper_ad_bill_level <9)
         {
-            info_bill_2.text = "Lv." + (iHelper_ad_bill_level + 2) .ToString() + " : " + temp_2 + Helper_Ad_array[iHelper_ad_bill_level+1,0].ToString() + " / " + temp_3 + Helper_Ad_array[iHelper_ad_bill_level+1,2].ToString() + "''";
+            info_bill_2.text = "Lv." + (iHelper_ad_bill_level + 2) .ToString() + " : " + hits_text + Helper_Ad_array[iHelper_ad_bill_level+1,0].ToString() + " / " + duration_text + Helper_Ad_array[iHelper_ad_bill_level+1,2].ToString() + "''";
             float Bill_bar_temp = (float)iHelper_ad_bill_Stack / (float)Helper_Ad_array[iHelper_ad_bill_level, 1];
             bill_bar.value = Bill_bar_temp;
         }
@@ -4070,16 +4070,16 @@ public class UImanager : MonoBehaviour
 
     private void Update_Upgrade_Saw_Panel_Label()
     {
-        string temp_1 = Localization.Get("G_Now_Hit_Count_Label");
-        string temp_2 = Localization.Get("G_Hit_Count_Label");
-        string temp_3 = Localization.Get("G_Duration_Label");
+        string now_hits_text = Localization.Get("G_Now_Hit_Count_Label");
+        string hits_text = Localization.Get("G_Hit_Count_Label");
+        string duration_text = Localization.Get("G_Duration_Label");
 
         pre_Saw_lv.text = "Lv. " + (iSaw_level+1).ToString();
         bar_Saw_info.text = iSaw_Stack.ToString() + " / " + Upgrade_Saw_Array[iSaw_level, 1].ToString();
-        info_Saw_1.text = temp_1 + Upgrade_Saw_Array[iSaw_level, 0].ToString() + " / " + temp_3 + Upgrade_Saw_Array[iSaw_level, 2].ToString() + "''";
+        info_Saw_1.text = now_hits_text + Upgrade_Saw_Array[iSaw_level, 0].ToString() + " / " + duration_text + Upgrade_Saw_Array[iSaw_level, 2].ToString() + "''";
         if (iSaw_level < 9)
         {
-            info_Saw_2.text = "Lv." + (iSaw_level + 2).ToString() + " : " + temp_2 + Upgrade_Saw_Array[iSaw_level + 1, 0].ToString() + " / " + temp_3 + Upgrade_Saw_Array[iSaw_level + 1, 2].ToString() + "''";
+            info_Saw_2.text = "Lv." + (iSaw_level + 2).ToString() + " : " + hits_text + Upgrade_Saw_Array[iSaw_level + 1, 0].ToString() + " / " + duration_text + Upgrade_Saw_Array[iSaw_level + 1, 2].ToString() + "''";
 
             float Saw_bar_temp = (float)iSaw_Stack / (float)Upgrade_Saw_Array[iSaw_level, 1];
             Upgrade_Saw_bar.value = Saw_bar_temp;
@@ -4352,8 +4352,8 @@ public class UImanager : MonoBehaviour
 
     public void Enemy_Level_Up ()
 	{
-        string temp_1 = Localization.Get("G_Reward_Arrival_Tree");
-        string temp_2 = Localization.Get("G_Reward_Tree");
+        string reached_text = Localization.Get("G_Reward_Arrival_Tree");
+        string tree_text = Localization.Get("G_Reward_Tree");
         int pre_reward_value = enemy_reward_value;
 
         // Reward is 3 up to tree level 5, then 3 + (level-1)/5 in integer math. Example: level 12
@@ -4383,15 +4383,15 @@ public class UImanager : MonoBehaviour
             enemy_reward_panel.SetActive(true);
         }
 
-        enemy_Info_label.text = temp_2 + iEnemyLevel.ToString() + temp_1; 
+        enemy_Info_label.text = tree_text + iEnemyLevel.ToString() + reached_text; 
 	}
 	public void Ax_Level_Up () {
-        string temp_1 = Localization.Get("G_Reward_Arrival_Ax");
-        string temp_2 = Localization.Get("G_Reward_Axe");
+        string reached_text = Localization.Get("G_Reward_Arrival_Ax");
+        string axe_text = Localization.Get("G_Reward_Axe");
 
         ax_level_up = true;
 		ax_reward_panel.SetActive(true);
-		ax_Info_label.text = temp_2 + iWeaponLevel.ToString() + temp_1;
+		ax_Info_label.text = axe_text + iWeaponLevel.ToString() + reached_text;
 	}
 	public void Just_reward () {
 		// Enemy rewards take priority; an axe reward waits for the next tap when both are pending.
@@ -4553,10 +4553,10 @@ public class UImanager : MonoBehaviour
 
     public void ChangeHotItem()
     {
-        string temp_1 = Localization.Get("G_Store_Hot_Item_Label_2");
+        string set_text = Localization.Get("G_Store_Hot_Item_Label_2");
 
         full_package_Image.spriteName = "package";
-        hot_item_label.text = temp_1 + IAP_Manager.me.munit[8] + "[-]";
+        hot_item_label.text = set_text + IAP_Manager.me.munit[8] + "[-]";
         hot_Item_flag = 1;
         if (buy_once_IAP_full_package == 0)
         {
@@ -4602,7 +4602,7 @@ public class UImanager : MonoBehaviour
 
 	public void btn_Coupon_OK()
 	{
-        string temp_1 = Localization.Get("G_Coupon_Result_0");
+        string invalid_text = Localization.Get("G_Coupon_Result_0");
 
 		int i = 0;
 		
@@ -4620,7 +4620,7 @@ public class UImanager : MonoBehaviour
 		// Reached only when no coupon matched, because a match returns early.
 		if (i == 7)
 		{
-			coupon_list.text = temp_1;
+			coupon_list.text = invalid_text;
 			CouponPanel.SetActive( false );
 			coupon_info_panel.SetActive( true );
 		}
@@ -4628,8 +4628,8 @@ public class UImanager : MonoBehaviour
 
 	public void Coupon_reward(int i)
 	{
-        string temp_kategorie = Localization.Get("G_Store_Kategorie_1");
-        string temp_result_3 = Localization.Get("G_Coupon_Result_x");
+        string category_text = Localization.Get("G_Store_Kategorie_1");
+        string used_text = Localization.Get("G_Coupon_Result_x");
 
 		switch(i)
 		{
@@ -4639,26 +4639,26 @@ public class UImanager : MonoBehaviour
 			if (coupon_switch[i] == '0')
 			{
 				Increse_iSam(50);
-				coupon_list.text = temp_kategorie + " + 50";
+				coupon_list.text = category_text + " + 50";
 				coupon_check(i);
                 FirebaseAnalytics.LogEvent("coupon_use");
             }
 			else
 			{
-				coupon_list.text = temp_result_3;
+				coupon_list.text = used_text;
 			}
 			break;
 		case 4 : case 5 : case 6 :
 			if (coupon_switch[i] == '0')
 			{
 				Increse_iSam(100);
-				coupon_list.text = temp_kategorie + " + 100";
+				coupon_list.text = category_text + " + 100";
 				coupon_check(i);
                 FirebaseAnalytics.LogEvent("coupon_use");
             }
 			else
 			{
-				coupon_list.text = temp_result_3;
+				coupon_list.text = used_text;
 			}
 			break;
 		}
@@ -4727,14 +4727,14 @@ public class UImanager : MonoBehaviour
                     coupon_Image_1.color = new Color(1, 1, 1, 0.5f);
                     break;
             }
-            string temp_1 = Localization.Get("G_DG_Info_1");
-            string temp_2 = Localization.Get("G_DG_Info_2");
-            string temp_3 = Localization.Get("G_DG_Info_3");
-            string temp_4 = Localization.Get("G_DG_Purchased_Ticket");
-            string temp_5 = Localization.Get("Weapon_" + Player.Instance.Show_Weapon);
+            string axe_text = Localization.Get("G_DG_Info_1");
+            string damage_text = Localization.Get("G_DG_Info_2");
+            string info_text = Localization.Get("G_DG_Info_3");
+            string bought_text = Localization.Get("G_DG_Purchased_Ticket");
+            string weapon_text = Localization.Get("Weapon_" + Player.Instance.Show_Weapon);
 
 
-            Purchased_Ticket.text = temp_4;
+            Purchased_Ticket.text = bought_text;
             Dungeon_Damage_Check();
             btn_Exit();
             In_Dungeon_Panel.SetActive(true);
@@ -4742,7 +4742,7 @@ public class UImanager : MonoBehaviour
             newDialog = true;
 
             Ax_Image.spriteName = "item" + Player.Instance.Show_Weapon;
-            In_Dungeon_Label.text = temp_1 + "[FFFFFFFF]" + temp_5 + "[-]" + "\n" + temp_2 + "[FFFFFFFF]" + Dungeon_Damage.ToString("n0") + "[-]" + "\n\n" + temp_3;
+            In_Dungeon_Label.text = axe_text + "[FFFFFFFF]" + weapon_text + "[-]" + "\n" + damage_text + "[FFFFFFFF]" + Dungeon_Damage.ToString("n0") + "[-]" + "\n\n" + info_text;
             Ticket_Count_Label.text = Buy_Ticket_Count.ToString();
         }
     }
@@ -4784,11 +4784,11 @@ public class UImanager : MonoBehaviour
 
     public void Set_Buy_Ticket_Panel()
     {
-        string temp_1 = Localization.Get("G_Ticket_Item_1");
-        string temp_2 = Localization.Get("G_Ticket_Item_2");
+        string five_text = Localization.Get("G_Ticket_Item_1");
+        string ten_text = Localization.Get("G_Ticket_Item_2");
 
-        Ticket_Info_1.text = temp_1 + IAP_Manager.me.munit[9];
-        Ticket_Info_2.text = temp_2 + IAP_Manager.me.munit[10];
+        Ticket_Info_1.text = five_text + IAP_Manager.me.munit[9];
+        Ticket_Info_2.text = ten_text + IAP_Manager.me.munit[10];
 
         Buy_Ticket_Panel.SetActive(true);
     }
@@ -4806,13 +4806,13 @@ public class UImanager : MonoBehaviour
     {
         Dungeon_Damage = AddPoint * iWeaponLevel * iWeaponLevel;
 
-        float temp3 = (AddPoint * iWeaponLevel / 100f) * 20f * iEnemyLevel;
+        float level_bonus = (AddPoint * iWeaponLevel / 100f) * 20f * iEnemyLevel;
 
-        Dungeon_Damage += (int)temp3;
+        Dungeon_Damage += (int)level_bonus;
 
-        Temp2 = (Dungeon_Damage / 100f) * 2.5f * muscleLevel;
+        muscle_bonus = (Dungeon_Damage / 100f) * 2.5f * muscleLevel;
 
-        Dungeon_Damage += (int)Temp2;
+        Dungeon_Damage += (int)muscle_bonus;
     }
 
     public void Close_InApp_2()

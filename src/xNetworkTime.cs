@@ -44,13 +44,13 @@ public class xNetworkTime : MonoBehaviour
 
         // Time of day is dropped so 23:59 and 00:01 on the next day differ by one day, not by two
         // minutes.
-        DateTime temp1 = new DateTime(nowTime.Year, nowTime.Month, nowTime.Day);
-        DateTime temp2 = new DateTime(previousDate.Year, previousDate.Month, previousDate.Day);
+        DateTime nowDay = new DateTime(nowTime.Year, nowTime.Month, nowTime.Day);
+        DateTime previousDay = new DateTime(previousDate.Year, previousDate.Month, previousDate.Day);
 
-        TimeSpan temp = temp1 - temp2;
+        TimeSpan dayGap = nowDay - previousDay;
         // Only forward day changes count; a stored date later than now gives a negative span and
         // returns false without overwriting it.
-        if (temp.Days >= 1)
+        if (dayGap.Days >= 1)
         {
             PlayerPrefs.SetString("sysString", nowTime.ToBinary().ToString());
             return true;
