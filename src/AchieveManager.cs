@@ -54,14 +54,14 @@ public class AchieveManager : MonoBehaviour {
             pre_BBong_count       =UImanager.Instance.BBong_count;
             pre_Helper_count      =UImanager.Instance.Helper_count;
             pre_ShowAd_count      =UImanager.Instance.ShowAd_count;
-            achieve_Per = (float)com_achieve/(float)all_achieve * 100f;
+            achieve_Per = (float)com_achieve/all_achieve * 100f;
          Label_Update();
     }
     
     void Label_Update(){
          // Example: 40 of 164 tiers completed gives about 24.4%; the value is clamped at 100 so
          // the slider never exceeds 1.
-         achieve_Per = (float)com_achieve/(float)all_achieve * 100f;
+         achieve_Per = (float)com_achieve/all_achieve * 100f;
         if(achieve_Per >= 100f) {
             achieve_Per = 100f;
         } 

@@ -91,10 +91,7 @@ public class AdManager : MonoBehaviour {
 
   //////////////////배너광고////////////////////
   public void RequestBannerAd(){
-    string banner_ad_id = string.Empty; ////banner_ad_id라는 스트링 변수에 우리로 지정된 유닛번호가 들어감
-    banner_ad_id = android_banner_id; //우리가 적은 유닛번호로 넣어준다.
-
-    bannerView = new BannerView(banner_ad_id, AdSize.Banner, AdPosition.TopRight); //광고위치 상단 (갓, 게임 화면)
+    bannerView = new BannerView(android_banner_id, AdSize.Banner, AdPosition.TopRight); //광고위치 상단 (갓, 게임 화면)
     AdRequest request = new AdRequest.Builder().Build();//AdRequest를 통해 일종의 광고 메시지 세트 구축, 테스트 기기 설정이나 생일, 성별 등의 광고 타겟팅 정보를 지정
     bannerView.LoadAd(request);
     bannerView.OnAdLoaded += HandlebannerViewOn;
@@ -107,10 +104,7 @@ public class AdManager : MonoBehaviour {
   ///////////////////////////////////////////
 
   public void RequestinterstitialAdAd(){
-    string interstitialAd_ad_id = string.Empty;
-    interstitialAd_ad_id = android_interstitialAd_id;
-
-    interstitialAd = new InterstitialAd(interstitialAd_ad_id);
+    interstitialAd = new InterstitialAd(android_interstitialAd_id);
     AdRequest request = new AdRequest.Builder().Build();
     // BackHome is set true while loading, so a close without a later interstitialAdshow call still
     // returns to the lobby.
@@ -120,11 +114,8 @@ public class AdManager : MonoBehaviour {
   }
 
   public void RequestRewardviewAd(){
-    string Reward_ad_id = string.Empty;
-    Reward_ad_id = android_Reward_id;
-
     AdRequest request = new AdRequest.Builder().Build();
-    Rewardview.LoadAd(request,Reward_ad_id);
+    Rewardview.LoadAd(request,android_Reward_id);
   }
 
   public void RewardviewAdshow(){

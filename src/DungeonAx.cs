@@ -79,7 +79,7 @@ public class DungeonAx : MonoBehaviour {
         int ran_x = Random.Range(-20, 20);
         int ran_y = Random.Range(0, 60);
 
-        GameObject clone = Instantiate(DamageText) as GameObject;
+        GameObject clone = Instantiate(DamageText);
         clone.transform.parent = transform.parent;
         clone.transform.localPosition = transform.localPosition;
         clone.transform.localScale = new Vector3(1.3f, 1.3f,0);

@@ -36,7 +36,7 @@ public class DungeonGun : MonoBehaviour {
                             // 50 to 70 units below the tree.
                             int start_offset = Random.Range(-100, 100);
                             float end_offset = Random.Range(-50f, -70f);
-                            GameObject clone = Instantiate(Ax) as GameObject;
+                            GameObject clone = Instantiate(Ax);
                             clone.transform.parent = Gun.transform;
                             clone.transform.localPosition = Vector3.zero;
                             clone.transform.localPosition += new Vector3(0, start_offset, 0);

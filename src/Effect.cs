@@ -13,8 +13,7 @@ public class Effect : MonoBehaviour
     {
 
 
-        string curScene = null;
-        curScene = SceneManager.GetActiveScene().name;
+        string curScene = SceneManager.GetActiveScene().name;
 
         // In other scenes the label keeps its prefab position and text.
         if (curScene == "GameScene")

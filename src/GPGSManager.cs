@@ -91,7 +91,7 @@ public class GPGSManager : MonoBehaviour
             bRetry = false;
             isSavedGamesAvailable = true;//9.9.9
         }
-        catch(Exception e)
+        catch(Exception)
         {
             config = new PlayGamesClientConfiguration.Builder()
             .Build();
@@ -164,8 +164,7 @@ public class GPGSManager : MonoBehaviour
 
     public static string FromBytes(byte[] b)
     {
-        var s = Encoding.Default.GetString(b);
-        return s;
+        return Encoding.Default.GetString(b);
     }
 
     public void _Test_SaveToCloud()
@@ -226,7 +225,7 @@ public class GPGSManager : MonoBehaviour
         int.TryParse(Application.version.Replace(".", string.Empty), out int_version); //버전 확인
 
         string strData = int_version + ":"; //버전
-        strData = strData + PlayerPrefs.GetString("Point", ((int)0).ToString())+ ":"; //본트
+        strData = strData + PlayerPrefs.GetString("Point", "0")+ ":"; //본트
         strData = strData + PlayerPrefs.GetInt("iWeaponLevel") + ":";   //총
         strData = strData + PlayerPrefs.GetInt("iDiaPoint") + ":";  //다이아
         strData = strData + PlayerPrefs.GetInt("weapon_no") + ":";  //무기넘버
@@ -247,7 +246,7 @@ public class GPGSManager : MonoBehaviour
         strData = strData + PlayerPrefs.GetInt("asulevel") + ":";
         strData = strData + PlayerPrefs.GetInt("htulevel") + ":";
         strData = strData + PlayerPrefs.GetInt("Criticalpercent") + ":";
-        strData = strData + PlayerPrefs.GetString("needPoint", ((int)0).ToString()) + ":";
+        strData = strData + PlayerPrefs.GetString("needPoint", "0") + ":";
         strData = strData + PlayerPrefs.GetInt("critical_cost") + ":";
         strData = strData + PlayerPrefs.GetInt("muscle_cost") + ":";
         strData = strData + PlayerPrefs.GetInt("asu_cost") + ":";
@@ -506,8 +505,7 @@ public class GPGSManager : MonoBehaviour
                 Destroy(savedImage);
                 Debug.Log("Saving to " + game);
                 setTextLog("save_ 7 1");
-                    string desc = strSaveData;
-                    byte[] savedData = Encoding.Default.GetBytes(desc);
+                    byte[] savedData = Encoding.Default.GetBytes(strSaveData);
                     TimeSpan playedTime = TimeSpan.MaxValue;
 
                     setTextLog("save_ 7 2");

@@ -197,7 +197,7 @@ public class LobbyManager : MonoBehaviour
 
     void ToggleControl(int num)
     {
-        bool[] flags = new bool[20] { false, false, false, false, false,false, false, false, false, false,false, false, false, false, false, false, false, false, false, false};
+        bool[] flags = new bool[20];
         // The code must lie between 1 and 20, or this throws; only the first 12 slots are used for
         // toggles.
         flags[num - 1] = true;

@@ -542,15 +542,12 @@ public class UImanager : MonoBehaviour
         // Two save layouts are merged: an older integer key "iPoint" is read, deleted, and added
         // onto the string key "Point", which holds the full long value. Once the old key is
         // deleted, later loads read only "Point", so the merge happens at most once.
-        int iPoint_Jump = 0;  //구버전에서 iPoint를 많이 올렸을때 숫자 데이터를 꺼내기 위한 코드
-
-        iPoint_Jump = PlayerPrefs.GetInt("iPoint", 0);
+        int iPoint_Jump = PlayerPrefs.GetInt("iPoint", 0);  //구버전에서 iPoint를 많이 올렸을때 숫자 데이터를 꺼내기 위한 코드
         PlayerPrefs.DeleteKey("iPoint");
         iPoint_value = PlayerPrefs.GetString("Point", "0");
         // long.Parse throws on a stored "Point" string that is not numeric, which aborts the rest
         // of Loadfuc; the default "0" covers only a missing key.
         iPoint = long.Parse(iPoint_value) + iPoint_Jump;
-        iPoint_Jump = 0;
 
         iWeaponLevel = PlayerPrefs.GetInt("iWeaponLevel", 1);
         iSamPoint = PlayerPrefs.GetInt("iDiaPoint", 3);
@@ -586,12 +583,10 @@ public class UImanager : MonoBehaviour
 
         // Same one-time merge as iPoint: the integer key "needIpoint" is folded into the string
         // key "needPoint" and then deleted.
-        int needIpoint_jump = 0;
-        needIpoint_jump = PlayerPrefs.GetInt("needIpoint", 0);
+        int needIpoint_jump = PlayerPrefs.GetInt("needIpoint", 0);
         PlayerPrefs.DeleteKey("needIpoint");
         needIpoint_value = PlayerPrefs.GetString("needPoint", "500");
         needIpoint = long.Parse(needIpoint_value) + needIpoint_jump;
-        needIpoint_jump = 0;
 
         critical_cost = PlayerPrefs.GetInt("critical_cost", 500);
         if (critical_level >= 25)
@@ -683,8 +678,7 @@ public class UImanager : MonoBehaviour
 		if(StorePanel.activeSelf == true && ax_block == false) {
 			for (int i = iWeaponLevel + 1; i <= META_AXE_COUNT; i++) { 
 				find = "Img"; find += i;
-				GameObject Weapon_img = null;
-				Weapon_img = GameObject.Find(find); 
+				GameObject Weapon_img = GameObject.Find(find); 
 				Weapon_img.GetComponent<UISprite>().color = new Color(0f, 0f, 0f, 1f);
 			} ax_block = true;
 		}
@@ -781,8 +775,7 @@ public class UImanager : MonoBehaviour
         if (iWeaponLevel > 89 && iWeaponLevel < 104)
         {
             // Base cost at axe level 90 for the cubic 7000 step.
-            long x = 14822622930;
-            needIpoint = x;					//x=90렙
+            needIpoint = 14822622930;
             for(int i = 90; i < iWeaponLevel + 1; i++) {
             needIpoint += 500L + (long)i * i * i * 7000L;
             }
@@ -792,8 +785,7 @@ public class UImanager : MonoBehaviour
         // step, starting at i = 124.
         if (iWeaponLevel > 122 && iWeaponLevel <127)
         {
-            long x = 668780927930;
-            needIpoint = x;
+            needIpoint = 668780927930;
             for (int i = 124; i < iWeaponLevel + 1; i++)
             {
                 needIpoint += 500L + (long)i * i * i * 200000L;
@@ -3262,10 +3254,9 @@ public class UImanager : MonoBehaviour
 			Player.Instance.WeaponChange();
             Player.Instance.Set_Weapon_Image_Idle();
             Player.Instance.Set_Weapon_Image_Hit();
-            GameObject Item_Img;
 			// Assumes the store's "Img"+level object is active and findable; GameObject.Find skips
 			// inactive objects.
-			Item_Img = GameObject.Find("Img" + iWeaponLevel);
+			GameObject Item_Img = GameObject.Find("Img" + iWeaponLevel);
 			Item_Img.GetComponent<UISprite>().color = new Color(1f, 1f, 1f, 1f); 
 			if (iWeaponLevel == GPGS_iWeaponLevel) {
 				AdManager.instance.Admob_Hide_Banner();
@@ -3684,7 +3675,7 @@ public class UImanager : MonoBehaviour
 	{
 		// Random.Range with ints excludes the upper bound, so this rolls 0..99, and a roll below
 		// Criticalpercent (2% per level) is a critical.
-		System.Int32 Critical_per = UnityEngine.Random.Range(0, 100);
+		int Critical_per = UnityEngine.Random.Range(0, 100);
 		
 		if (Critical_per < Criticalpercent) {
 			bCretical = true;
@@ -4016,7 +4007,6 @@ public class UImanager : MonoBehaviour
         string dia_1500_text = Localization.Get("G_Store_Sansam_Item_3");
         string dia_5000_text = Localization.Get("G_Store_Sansam_Item_4");
         string dia_8000_text = Localization.Get("G_Store_Sansam_Item_5");
-        string temp_9 = Localization.Get("G_Store_Sansam_Item_6");
 
         string saw_text = Localization.Get("G_Store_Upgrade_Saw");
         string bill_text = Localization.Get("G_Store_Upgrade_Bill");
@@ -4057,8 +4047,7 @@ public class UImanager : MonoBehaviour
         if (iHelper_ad_bill_level <9)
         {
             info_bill_2.text = "Lv." + (iHelper_ad_bill_level + 2) .ToString() + " : " + hits_text + Helper_Ad_array[iHelper_ad_bill_level+1,0].ToString() + " / " + duration_text + Helper_Ad_array[iHelper_ad_bill_level+1,2].ToString() + "''";
-            float Bill_bar_temp = (float)iHelper_ad_bill_Stack / (float)Helper_Ad_array[iHelper_ad_bill_level, 1];
-            bill_bar.value = Bill_bar_temp;
+            bill_bar.value = (float)iHelper_ad_bill_Stack / Helper_Ad_array[iHelper_ad_bill_level, 1];
         }
         else
         {
@@ -4080,9 +4069,7 @@ public class UImanager : MonoBehaviour
         if (iSaw_level < 9)
         {
             info_Saw_2.text = "Lv." + (iSaw_level + 2).ToString() + " : " + hits_text + Upgrade_Saw_Array[iSaw_level + 1, 0].ToString() + " / " + duration_text + Upgrade_Saw_Array[iSaw_level + 1, 2].ToString() + "''";
-
-            float Saw_bar_temp = (float)iSaw_Stack / (float)Upgrade_Saw_Array[iSaw_level, 1];
-            Upgrade_Saw_bar.value = Saw_bar_temp;
+            Upgrade_Saw_bar.value = (float)iSaw_Stack / Upgrade_Saw_Array[iSaw_level, 1];
         }
         else
         {
@@ -4703,9 +4690,8 @@ public class UImanager : MonoBehaviour
                 AdManager.instance.bannerView.Hide();
             }
 
-            bool check_time = false;
             // When the network date has changed, the daily free tickets reset to 2.
-            check_time = xNetworkTime.isDateUpdated();
+            bool check_time = xNetworkTime.isDateUpdated();
 
             if (check_time)
             {
