@@ -3074,7 +3074,7 @@ public class UImanager : MonoBehaviour
 	{
 		// Tree levels stop advancing at 23. Level 23 still updates the bar, but only levels up to
 		// 22 can level up.
-		if (iEnemyLevel <= 23.0) {
+		if (iEnemyLevel <= META_WOOD_COUNT) {
 			UIExp.value = iHitCount / Enemy_Hp;
 			
 			if (iEnemyLevel <= 22 && UIExp.value >= 1f)
