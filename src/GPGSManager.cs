@@ -15,7 +15,7 @@ public class GPGSManager : MonoBehaviour
     public int load_state = 0;
     private static GPGSManager _instance = null;
     public static bool isFineToWork = false;
-    public static bool isSavedGamesAvailable = false;//9.9.9
+    public static bool isSavedGamesAvailable = false;
 
     public int vcode_prev = 0;
 
@@ -89,7 +89,7 @@ public class GPGSManager : MonoBehaviour
                 .EnableSavedGames()
                 .Build();
             bRetry = false;
-            isSavedGamesAvailable = true;//9.9.9
+            isSavedGamesAvailable = true;
         }
         catch(Exception)
         {

@@ -7,8 +7,6 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 
-using System.Net.Sockets;
-
 public class xNetworkTime : MonoBehaviour
 {
     /// <summary>
