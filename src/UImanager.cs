@@ -859,97 +859,97 @@ public class UImanager : MonoBehaviour
 		{
 			if (achieve_level >= 2)//CgkI0NKVzqcdEAIQBw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQBw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_0, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 3)//CgkI0NKVzqcdEAIQCA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQCA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_1, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 4)//CgkI0NKVzqcdEAIQCQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQCQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_2, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 5)//CgkI0NKVzqcdEAIQCg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQCg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_3, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 6)//CgkI0NKVzqcdEAIQCw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQCw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_4, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 7)//CgkI0NKVzqcdEAIQDA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQDA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_5, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 8)//CgkI0NKVzqcdEAIQDQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQDQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_6, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 9)//CgkI0NKVzqcdEAIQDg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQDg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_7, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 10)//CgkI0NKVzqcdEAIQDw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQDw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_8, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 11)//CgkI0NKVzqcdEAIQEA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQEA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_9, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 12)//CgkI0NKVzqcdEAIQEQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQEQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_10, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 13)//CgkI0NKVzqcdEAIQEg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQEg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_11, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 14)//CgkI0NKVzqcdEAIQEw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQEw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_12, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 15)//CgkI0NKVzqcdEAIQFA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQFA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_13, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 16)//CgkI0NKVzqcdEAIQpgE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQpgE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_14, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 17)//CgkI0NKVzqcdEAIQpwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQpwE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.enemy_15, 100.0f, _callBack);
 			}
 		}
 		else
@@ -957,97 +957,97 @@ public class UImanager : MonoBehaviour
 			//업그레이드 단속
 			if (achieve_level == 2)//CgkI0NKVzqcdEAIQBw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQBw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_0, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 3)//CgkI0NKVzqcdEAIQCA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQCA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_1, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 4)//CgkI0NKVzqcdEAIQCQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQCQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_2, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 5)//CgkI0NKVzqcdEAIQCg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQCg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_3, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 6)//CgkI0NKVzqcdEAIQCw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQCw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_4, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 7)//CgkI0NKVzqcdEAIQDA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQDA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_5, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 8)//CgkI0NKVzqcdEAIQDQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQDQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_6, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 9)//CgkI0NKVzqcdEAIQDg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQDg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_7, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 10)//CgkI0NKVzqcdEAIQDw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQDw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_8, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 11)//CgkI0NKVzqcdEAIQEA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQEA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_9, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 12)//CgkI0NKVzqcdEAIQEQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQEQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_10, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 13)//CgkI0NKVzqcdEAIQEg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQEg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_11, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 14)//CgkI0NKVzqcdEAIQEw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQEw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_12, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 15)//CgkI0NKVzqcdEAIQFA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQFA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_13, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 16)//CgkI0NKVzqcdEAIQpgE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQpgE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_14, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 17)//CgkI0NKVzqcdEAIQpwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQpwE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.enemy_15, 100.0f, null);
 			}
 		}
 	}
@@ -1058,67 +1058,67 @@ public class UImanager : MonoBehaviour
 		{
 			if (achieve_level >= 10)//CgkI0NKVzqcdEAIQFQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQFQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.weapon_0, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 20)//CgkI0NKVzqcdEAIQFg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQFg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.weapon_1, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 30)//CgkI0NKVzqcdEAIQFw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQFw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.weapon_2, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 40)//CgkI0NKVzqcdEAIQGA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQGA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.weapon_3, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 50)//CgkI0NKVzqcdEAIQGQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQGQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.weapon_4, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 60)//CgkI0NKVzqcdEAIQGg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQGg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.weapon_5, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 70)//CgkI0NKVzqcdEAIQGw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQGw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.weapon_6, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 80)//CgkI0NKVzqcdEAIQHA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQHA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.weapon_7, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 90)//CgkI0NKVzqcdEAIQHQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQHQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.weapon_8, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 100)//CgkI0NKVzqcdEAIQHg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQHg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.weapon_9, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 110)//CgkI0NKVzqcdEAIQHw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQHw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.weapon_10, 100.0f, _callBack);
 			}
 		}
 		else
@@ -1126,67 +1126,67 @@ public class UImanager : MonoBehaviour
 			//업그레이드 단속
 			if (achieve_level == 10)//CgkI0NKVzqcdEAIQFQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQFQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.weapon_0, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 20)//CgkI0NKVzqcdEAIQFg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQFg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.weapon_1, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 30)//CgkI0NKVzqcdEAIQFw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQFw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.weapon_2, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 40)//CgkI0NKVzqcdEAIQGA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQGA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.weapon_3, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 50)//CgkI0NKVzqcdEAIQGQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQGQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.weapon_4, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 60)//CgkI0NKVzqcdEAIQGg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQGg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.weapon_5, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 70)//CgkI0NKVzqcdEAIQGw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQGw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.weapon_6, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 80)//CgkI0NKVzqcdEAIQHA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQHA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.weapon_7, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 90)//CgkI0NKVzqcdEAIQHQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQHQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.weapon_8, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 100)//CgkI0NKVzqcdEAIQHg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQHg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.weapon_9, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 110)//CgkI0NKVzqcdEAIQHw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQHw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.weapon_10, 100.0f, null);
 			}
 		}
 	}
@@ -1197,361 +1197,361 @@ public class UImanager : MonoBehaviour
 		{
 			if (achieve_level >= 10)//CgkI0NKVzqcdEAIQIA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQIA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_0, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 20)//CgkI0NKVzqcdEAIQIQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQIQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_1, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 30)//CgkI0NKVzqcdEAIQIg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQIg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_2, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 40)//CgkI0NKVzqcdEAIQIw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQIw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_3, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 50)//CgkI0NKVzqcdEAIQJA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQJA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_4, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 60)//CgkI0NKVzqcdEAIQJQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQJQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_5, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 70)//CgkI0NKVzqcdEAIQJg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQJg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_6, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 80)//CgkI0NKVzqcdEAIQJw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQJw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_7, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 90)//CgkI0NKVzqcdEAIQKA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQKA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_8, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 100)//CgkI0NKVzqcdEAIQKQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQKQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_9, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 110)//CgkI0NKVzqcdEAIQKg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQKg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_10, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 120)//CgkI0NKVzqcdEAIQKw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQKw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_11, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 130)//CgkI0NKVzqcdEAIQLA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQLA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_12, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 140)//CgkI0NKVzqcdEAIQLQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQLQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_13, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 150)//CgkI0NKVzqcdEAIQLg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQLg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_14, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 160)//CgkI0NKVzqcdEAIQLw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQLw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_15, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 170)//CgkI0NKVzqcdEAIQMA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQMA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_16, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 180)//CgkI0NKVzqcdEAIQMQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQMQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_17, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 190)//CgkI0NKVzqcdEAIQMg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQMg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_18, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 200)//CgkI0NKVzqcdEAIQMw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQMw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_19, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 210)//CgkI0NKVzqcdEAIQNA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQNA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_20, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 220)//CgkI0NKVzqcdEAIQNQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQNQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_21, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 230)//CgkI0NKVzqcdEAIQNg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQNg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_22, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 240)//CgkI0NKVzqcdEAIQNw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQNw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_23, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 250)//CgkI0NKVzqcdEAIQOA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQOA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_24, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 260)//CgkI0NKVzqcdEAIQOQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQOQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_25, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 270)//CgkI0NKVzqcdEAIQOg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQOg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_26, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 280)//CgkI0NKVzqcdEAIQOw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQOw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_27, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 290)//CgkI0NKVzqcdEAIQPA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQPA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_28, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 300)//CgkI0NKVzqcdEAIQPQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQPQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_29, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 310)//CgkI0NKVzqcdEAIQPg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQPg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_30, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 320)//CgkI0NKVzqcdEAIQPw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQPw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_31, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 330)//CgkI0NKVzqcdEAIQQA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQQA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_32, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 340)//CgkI0NKVzqcdEAIQQQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQQQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_33, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 350)//CgkI0NKVzqcdEAIQQg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQQg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_34, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 360)//CgkI0NKVzqcdEAIQQw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQQw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_35, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 370)//CgkI0NKVzqcdEAIQjgE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQjgE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_36, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 380)//CgkI0NKVzqcdEAIQjwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQjwE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_37, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 390)//CgkI0NKVzqcdEAIQkAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQkAE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_38, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 400)//CgkI0NKVzqcdEAIQkQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQkQE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_39, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 410)//CgkI0NKVzqcdEAIQkgE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQkgE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_40, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 420)//CgkI0NKVzqcdEAIQkwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQkwE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_41, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 430)//CgkI0NKVzqcdEAIQlAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQlAE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_42, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 440)//CgkI0NKVzqcdEAIQlQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQlQE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_43, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 450)//CgkI0NKVzqcdEAIQlgE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQlgE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_44, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 460)//CgkI0NKVzqcdEAIQlwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQlwE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_45, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 470)//CgkI0NKVzqcdEAIQmAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQmAE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_46, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 480)//CgkI0NKVzqcdEAIQmQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQmQE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_47, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 490)//CgkI0NKVzqcdEAIQmgE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQmgE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_48, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 500)//CgkI0NKVzqcdEAIQmwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQmwE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_49, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 510)//CgkI0NKVzqcdEAIQnAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQnAE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_50, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 520)//CgkI0NKVzqcdEAIQnQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQnQE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_51, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 530)//CgkI0NKVzqcdEAIQngE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQngE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_52, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 540)//CgkI0NKVzqcdEAIQnwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQnwE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_53, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 550)//CgkI0NKVzqcdEAIQoAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQoAE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_54, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 560)//CgkI0NKVzqcdEAIQoQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQoQE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_55, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 570)//CgkI0NKVzqcdEAIQogE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQogE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_56, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 580)//CgkI0NKVzqcdEAIQowE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQowE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_57, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 590)//CgkI0NKVzqcdEAIQpAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQpAE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_58, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 600)//CgkI0NKVzqcdEAIQpQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQpQE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.muscle_59, 100.0f, _callBack);
 			}
 		}
 		else
@@ -1559,361 +1559,361 @@ public class UImanager : MonoBehaviour
 			//업그레이드 단속
 			if (achieve_level == 10)//CgkI0NKVzqcdEAIQIA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQIA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_0, 100.0f, null);
 			}
 
 
 			if (achieve_level == 20)//CgkI0NKVzqcdEAIQIQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQIQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_1, 100.0f, null);
 			}
 
 
 			if (achieve_level == 30)//CgkI0NKVzqcdEAIQIg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQIg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_2, 100.0f, null);
 			}
 
 
 			if (achieve_level == 40)//CgkI0NKVzqcdEAIQIw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQIw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_3, 100.0f, null);
 			}
 
 
 			if (achieve_level == 50)//CgkI0NKVzqcdEAIQJA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQJA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_4, 100.0f, null);
 			}
 
 
 			if (achieve_level == 60)//CgkI0NKVzqcdEAIQJQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQJQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_5, 100.0f, null);
 			}
 
 
 			if (achieve_level == 70)//CgkI0NKVzqcdEAIQJg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQJg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_6, 100.0f, null);
 			}
 
 
 			if (achieve_level == 80)//CgkI0NKVzqcdEAIQJw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQJw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_7, 100.0f, null);
 			}
 
 
 			if (achieve_level == 90)//CgkI0NKVzqcdEAIQKA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQKA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_8, 100.0f, null);
 			}
 
 
 			if (achieve_level == 100)//CgkI0NKVzqcdEAIQKQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQKQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_9, 100.0f, null);
 			}
 
 
 			if (achieve_level == 110)//CgkI0NKVzqcdEAIQKg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQKg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_10, 100.0f, null);
 			}
 
 
 			if (achieve_level == 120)//CgkI0NKVzqcdEAIQKw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQKw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_11, 100.0f, null);
 			}
 
 
 			if (achieve_level == 130)//CgkI0NKVzqcdEAIQLA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQLA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_12, 100.0f, null);
 			}
 
 
 			if (achieve_level == 140)//CgkI0NKVzqcdEAIQLQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQLQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_13, 100.0f, null);
 			}
 
 
 			if (achieve_level == 150)//CgkI0NKVzqcdEAIQLg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQLg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_14, 100.0f, null);
 			}
 
 
 			if (achieve_level == 160)//CgkI0NKVzqcdEAIQLw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQLw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_15, 100.0f, null);
 			}
 
 
 			if (achieve_level == 170)//CgkI0NKVzqcdEAIQMA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQMA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_16, 100.0f, null);
 			}
 
 
 			if (achieve_level == 180)//CgkI0NKVzqcdEAIQMQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQMQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_17, 100.0f, null);
 			}
 
 
 			if (achieve_level == 190)//CgkI0NKVzqcdEAIQMg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQMg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_18, 100.0f, null);
 			}
 
 
 			if (achieve_level == 200)//CgkI0NKVzqcdEAIQMw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQMw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_19, 100.0f, null);
 			}
 
 
 			if (achieve_level == 210)//CgkI0NKVzqcdEAIQNA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQNA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_20, 100.0f, null);
 			}
 
 
 			if (achieve_level == 220)//CgkI0NKVzqcdEAIQNQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQNQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_21, 100.0f, null);
 			}
 
 
 			if (achieve_level == 230)//CgkI0NKVzqcdEAIQNg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQNg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_22, 100.0f, null);
 			}
 
 
 			if (achieve_level == 240)//CgkI0NKVzqcdEAIQNw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQNw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_23, 100.0f, null);
 			}
 
 
 			if (achieve_level == 250)//CgkI0NKVzqcdEAIQOA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQOA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_24, 100.0f, null);
 			}
 
 
 			if (achieve_level == 260)//CgkI0NKVzqcdEAIQOQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQOQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_25, 100.0f, null);
 			}
 
 
 			if (achieve_level == 270)//CgkI0NKVzqcdEAIQOg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQOg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_26, 100.0f, null);
 			}
 
 
 			if (achieve_level == 280)//CgkI0NKVzqcdEAIQOw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQOw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_27, 100.0f, null);
 			}
 
 
 			if (achieve_level == 290)//CgkI0NKVzqcdEAIQPA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQPA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_28, 100.0f, null);
 			}
 
 
 			if (achieve_level == 300)//CgkI0NKVzqcdEAIQPQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQPQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_29, 100.0f, null);
 			}
 
 
 			if (achieve_level == 310)//CgkI0NKVzqcdEAIQPg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQPg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_30, 100.0f, null);
 			}
 
 
 			if (achieve_level == 320)//CgkI0NKVzqcdEAIQPw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQPw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_31, 100.0f, null);
 			}
 
 
 			if (achieve_level == 330)//CgkI0NKVzqcdEAIQQA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQQA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_32, 100.0f, null);
 			}
 
 
 			if (achieve_level == 340)//CgkI0NKVzqcdEAIQQQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQQQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_33, 100.0f, null);
 			}
 
 
 			if (achieve_level == 350)//CgkI0NKVzqcdEAIQQg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQQg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_34, 100.0f, null);
 			}
 
 
 			if (achieve_level == 360)//CgkI0NKVzqcdEAIQQw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQQw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_35, 100.0f, null);
 			}
 
 
 			if (achieve_level == 370)//CgkI0NKVzqcdEAIQjgE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQjgE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_36, 100.0f, null);
 			}
 
 
 			if (achieve_level == 380)//CgkI0NKVzqcdEAIQjwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQjwE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_37, 100.0f, null);
 			}
 
 
 			if (achieve_level == 390)//CgkI0NKVzqcdEAIQkAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQkAE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_38, 100.0f, null);
 			}
 
 
 			if (achieve_level == 400)//CgkI0NKVzqcdEAIQkQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQkQE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_39, 100.0f, null);
 			}
 
 
 			if (achieve_level == 410)//CgkI0NKVzqcdEAIQkgE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQkgE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_40, 100.0f, null);
 			}
 
 
 			if (achieve_level == 420)//CgkI0NKVzqcdEAIQkwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQkwE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_41, 100.0f, null);
 			}
 
 
 			if (achieve_level == 430)//CgkI0NKVzqcdEAIQlAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQlAE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_42, 100.0f, null);
 			}
 
 
 			if (achieve_level == 440)//CgkI0NKVzqcdEAIQlQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQlQE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_43, 100.0f, null);
 			}
 
 
 			if (achieve_level == 450)//CgkI0NKVzqcdEAIQlgE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQlgE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_44, 100.0f, null);
 			}
 
 
 			if (achieve_level == 460)//CgkI0NKVzqcdEAIQlwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQlwE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_45, 100.0f, null);
 			}
 
 
 			if (achieve_level == 470)//CgkI0NKVzqcdEAIQmAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQmAE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_46, 100.0f, null);
 			}
 
 
 			if (achieve_level == 480)//CgkI0NKVzqcdEAIQmQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQmQE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_47, 100.0f, null);
 			}
 
 
 			if (achieve_level == 490)//CgkI0NKVzqcdEAIQmgE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQmgE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_48, 100.0f, null);
 			}
 
 
 			if (achieve_level == 500)//CgkI0NKVzqcdEAIQmwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQmwE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_49, 100.0f, null);
 			}
 
 
 			if (achieve_level == 510)//CgkI0NKVzqcdEAIQnAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQnAE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_50, 100.0f, null);
 			}
 
 
 			if (achieve_level == 520)//CgkI0NKVzqcdEAIQnQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQnQE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_51, 100.0f, null);
 			}
 
 
 			if (achieve_level == 530)//CgkI0NKVzqcdEAIQngE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQngE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_52, 100.0f, null);
 			}
 
 
 			if (achieve_level == 540)//CgkI0NKVzqcdEAIQnwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQnwE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_53, 100.0f, null);
 			}
 
 
 			if (achieve_level == 550)//CgkI0NKVzqcdEAIQoAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQoAE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_54, 100.0f, null);
 			}
 
 
 			if (achieve_level == 560)//CgkI0NKVzqcdEAIQoQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQoQE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_55, 100.0f, null);
 			}
 
 
 			if (achieve_level == 570)//CgkI0NKVzqcdEAIQogE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQogE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_56, 100.0f, null);
 			}
 
 
 			if (achieve_level == 580)//CgkI0NKVzqcdEAIQowE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQowE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_57, 100.0f, null);
 			}
 
 
 			if (achieve_level == 590)//CgkI0NKVzqcdEAIQpAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQpAE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_58, 100.0f, null);
 			}
 
 
 			if (achieve_level == 600)//CgkI0NKVzqcdEAIQpQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQpQE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.muscle_59, 100.0f, null);
 			}
 		}
 	}
@@ -1924,325 +1924,325 @@ public class UImanager : MonoBehaviour
 		{
 			if (achieve_level >= 10)//CgkI0NKVzqcdEAIQRA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQRA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_0, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 20)//CgkI0NKVzqcdEAIQRQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQRQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_1, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 30)//CgkI0NKVzqcdEAIQRg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQRg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_2, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 40)//CgkI0NKVzqcdEAIQRw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQRw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_3, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 50)//CgkI0NKVzqcdEAIQSA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQSA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_4, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 60)//CgkI0NKVzqcdEAIQSQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQSQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_5, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 70)//CgkI0NKVzqcdEAIQSg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQSg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_6, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 80)//CgkI0NKVzqcdEAIQSw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQSw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_7, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 90)//CgkI0NKVzqcdEAIQTA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQTA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_8, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 100)//CgkI0NKVzqcdEAIQTQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQTQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_9, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 110)//CgkI0NKVzqcdEAIQTg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQTg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_10, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 120)//CgkI0NKVzqcdEAIQTw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQTw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_11, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 130)//CgkI0NKVzqcdEAIQUA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQUA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_12, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 140)//CgkI0NKVzqcdEAIQUQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQUQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_13, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 150)//CgkI0NKVzqcdEAIQUg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQUg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_14, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 160)//CgkI0NKVzqcdEAIQUw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQUw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_15, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 170)//CgkI0NKVzqcdEAIQVA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQVA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_16, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 180)//CgkI0NKVzqcdEAIQVQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQVQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_17, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 190)//CgkI0NKVzqcdEAIQVg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQVg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_18, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 200)//CgkI0NKVzqcdEAIQVw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQVw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_19, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 210)//CgkI0NKVzqcdEAIQWA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQWA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_20, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 220)//CgkI0NKVzqcdEAIQWQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQWQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_21, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 230)//CgkI0NKVzqcdEAIQWg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQWg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_22, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 240)//CgkI0NKVzqcdEAIQWw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQWw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_23, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 250)//CgkI0NKVzqcdEAIQXA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQXA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_24, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 260)//CgkI0NKVzqcdEAIQXQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQXQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_25, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 270)//CgkI0NKVzqcdEAIQXg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQXg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_26, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 280)//CgkI0NKVzqcdEAIQXw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQXw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_27, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 290)//CgkI0NKVzqcdEAIQYA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQYA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_28, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 300)//CgkI0NKVzqcdEAIQYQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQYQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_29, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 310)//CgkI0NKVzqcdEAIQYg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQYg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_30, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 320)//CgkI0NKVzqcdEAIQYw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQYw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_31, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 330)//CgkI0NKVzqcdEAIQZA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQZA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_32, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 340)//CgkI0NKVzqcdEAIQZQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQZQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_33, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 350)//CgkI0NKVzqcdEAIQZg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQZg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_34, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 360)//CgkI0NKVzqcdEAIQZw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQZw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_35, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 370)//CgkI0NKVzqcdEAIQaA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQaA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_36, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 380)//CgkI0NKVzqcdEAIQaQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQaQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_37, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 390)//CgkI0NKVzqcdEAIQag
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQag", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_38, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 400)//CgkI0NKVzqcdEAIQaw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQaw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_39, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 410)//CgkI0NKVzqcdEAIQbA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQbA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_40, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 420)//CgkI0NKVzqcdEAIQbQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQbQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_41, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 430)//CgkI0NKVzqcdEAIQbg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQbg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_42, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 440)//CgkI0NKVzqcdEAIQbw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQbw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_43, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 450)//CgkI0NKVzqcdEAIQcA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQcA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_44, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 460)//CgkI0NKVzqcdEAIQcQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQcQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_45, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 470)//CgkI0NKVzqcdEAIQcg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQcg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_46, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 480)//CgkI0NKVzqcdEAIQcw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQcw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_47, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 490)//CgkI0NKVzqcdEAIQdA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQdA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_48, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 500)//CgkI0NKVzqcdEAIQdQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQdQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_49, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 510)//CgkI0NKVzqcdEAIQdg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQdg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_50, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 520)//CgkI0NKVzqcdEAIQdw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQdw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_51, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 530)//CgkI0NKVzqcdEAIQeA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQeA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_52, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 540)//CgkI0NKVzqcdEAIQeQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQeQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_53, 100.0f, _callBack);
 			}
 		}
 		else
@@ -2250,325 +2250,325 @@ public class UImanager : MonoBehaviour
 			//업그레이드 단속
 			if (achieve_level == 10)//CgkI0NKVzqcdEAIQRA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQRA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_0, 100.0f, null);
 			}
 
 
 			if (achieve_level == 20)//CgkI0NKVzqcdEAIQRQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQRQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_1, 100.0f, null);
 			}
 
 
 			if (achieve_level == 30)//CgkI0NKVzqcdEAIQRg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQRg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_2, 100.0f, null);
 			}
 
 
 			if (achieve_level == 40)//CgkI0NKVzqcdEAIQRw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQRw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_3, 100.0f, null);
 			}
 
 
 			if (achieve_level == 50)//CgkI0NKVzqcdEAIQSA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQSA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_4, 100.0f, null);
 			}
 
 
 			if (achieve_level == 60)//CgkI0NKVzqcdEAIQSQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQSQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_5, 100.0f, null);
 			}
 
 
 			if (achieve_level == 70)//CgkI0NKVzqcdEAIQSg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQSg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_6, 100.0f, null);
 			}
 
 
 			if (achieve_level == 80)//CgkI0NKVzqcdEAIQSw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQSw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_7, 100.0f, null);
 			}
 
 
 			if (achieve_level == 90)//CgkI0NKVzqcdEAIQTA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQTA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_8, 100.0f, null);
 			}
 
 
 			if (achieve_level == 100)//CgkI0NKVzqcdEAIQTQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQTQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_9, 100.0f, null);
 			}
 
 
 			if (achieve_level == 110)//CgkI0NKVzqcdEAIQTg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQTg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_10, 100.0f, null);
 			}
 
 
 			if (achieve_level == 120)//CgkI0NKVzqcdEAIQTw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQTw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_11, 100.0f, null);
 			}
 
 
 			if (achieve_level == 130)//CgkI0NKVzqcdEAIQUA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQUA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_12, 100.0f, null);
 			}
 
 
 			if (achieve_level == 140)//CgkI0NKVzqcdEAIQUQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQUQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_13, 100.0f, null);
 			}
 
 
 			if (achieve_level == 150)//CgkI0NKVzqcdEAIQUg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQUg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_14, 100.0f, null);
 			}
 
 
 			if (achieve_level == 160)//CgkI0NKVzqcdEAIQUw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQUw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_15, 100.0f, null);
 			}
 
 
 			if (achieve_level == 170)//CgkI0NKVzqcdEAIQVA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQVA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_16, 100.0f, null);
 			}
 
 
 			if (achieve_level == 180)//CgkI0NKVzqcdEAIQVQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQVQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_17, 100.0f, null);
 			}
 
 
 			if (achieve_level == 190)//CgkI0NKVzqcdEAIQVg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQVg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_18, 100.0f, null);
 			}
 
 
 			if (achieve_level == 200)//CgkI0NKVzqcdEAIQVw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQVw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_19, 100.0f, null);
 			}
 
 
 			if (achieve_level == 210)//CgkI0NKVzqcdEAIQWA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQWA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_20, 100.0f, null);
 			}
 
 
 			if (achieve_level == 220)//CgkI0NKVzqcdEAIQWQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQWQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_21, 100.0f, null);
 			}
 
 
 			if (achieve_level == 230)//CgkI0NKVzqcdEAIQWg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQWg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_22, 100.0f, null);
 			}
 
 
 			if (achieve_level == 240)//CgkI0NKVzqcdEAIQWw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQWw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_23, 100.0f, null);
 			}
 
 
 			if (achieve_level == 250)//CgkI0NKVzqcdEAIQXA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQXA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_24, 100.0f, null);
 			}
 
 
 			if (achieve_level == 260)//CgkI0NKVzqcdEAIQXQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQXQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_25, 100.0f, null);
 			}
 
 
 			if (achieve_level == 270)//CgkI0NKVzqcdEAIQXg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQXg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_26, 100.0f, null);
 			}
 
 
 			if (achieve_level == 280)//CgkI0NKVzqcdEAIQXw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQXw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_27, 100.0f, null);
 			}
 
 
 			if (achieve_level == 290)//CgkI0NKVzqcdEAIQYA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQYA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_28, 100.0f, null);
 			}
 
 
 			if (achieve_level == 300)//CgkI0NKVzqcdEAIQYQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQYQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_29, 100.0f, null);
 			}
 
 
 			if (achieve_level == 310)//CgkI0NKVzqcdEAIQYg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQYg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_30, 100.0f, null);
 			}
 
 
 			if (achieve_level == 320)//CgkI0NKVzqcdEAIQYw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQYw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_31, 100.0f, null);
 			}
 
 
 			if (achieve_level == 330)//CgkI0NKVzqcdEAIQZA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQZA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_32, 100.0f, null);
 			}
 
 
 			if (achieve_level == 340)//CgkI0NKVzqcdEAIQZQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQZQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_33, 100.0f, null);
 			}
 
 
 			if (achieve_level == 350)//CgkI0NKVzqcdEAIQZg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQZg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_34, 100.0f, null);
 			}
 
 
 			if (achieve_level == 360)//CgkI0NKVzqcdEAIQZw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQZw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_35, 100.0f, null);
 			}
 
 
 			if (achieve_level == 370)//CgkI0NKVzqcdEAIQaA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQaA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_36, 100.0f, null);
 			}
 
 
 			if (achieve_level == 380)//CgkI0NKVzqcdEAIQaQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQaQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_37, 100.0f, null);
 			}
 
 
 			if (achieve_level == 390)//CgkI0NKVzqcdEAIQag
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQag", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_38, 100.0f, null);
 			}
 
 
 			if (achieve_level == 400)//CgkI0NKVzqcdEAIQaw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQaw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_39, 100.0f, null);
 			}
 
 
 			if (achieve_level == 410)//CgkI0NKVzqcdEAIQbA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQbA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_40, 100.0f, null);
 			}
 
 
 			if (achieve_level == 420)//CgkI0NKVzqcdEAIQbQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQbQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_41, 100.0f, null);
 			}
 
 
 			if (achieve_level == 430)//CgkI0NKVzqcdEAIQbg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQbg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_42, 100.0f, null);
 			}
 
 
 			if (achieve_level == 440)//CgkI0NKVzqcdEAIQbw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQbw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_43, 100.0f, null);
 			}
 
 
 			if (achieve_level == 450)//CgkI0NKVzqcdEAIQcA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQcA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_44, 100.0f, null);
 			}
 
 
 			if (achieve_level == 460)//CgkI0NKVzqcdEAIQcQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQcQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_45, 100.0f, null);
 			}
 
 
 			if (achieve_level == 470)//CgkI0NKVzqcdEAIQcg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQcg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_46, 100.0f, null);
 			}
 
 
 			if (achieve_level == 480)//CgkI0NKVzqcdEAIQcw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQcw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_47, 100.0f, null);
 			}
 
 
 			if (achieve_level == 490)//CgkI0NKVzqcdEAIQdA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQdA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_48, 100.0f, null);
 			}
 
 
 			if (achieve_level == 500)//CgkI0NKVzqcdEAIQdQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQdQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_49, 100.0f, null);
 			}
 
 
 			if (achieve_level == 510)//CgkI0NKVzqcdEAIQdg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQdg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_50, 100.0f, null);
 			}
 
 
 			if (achieve_level == 520)//CgkI0NKVzqcdEAIQdw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQdw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_51, 100.0f, null);
 			}
 
 
 			if (achieve_level == 530)//CgkI0NKVzqcdEAIQeA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQeA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_52, 100.0f, null);
 			}
 
 
 			if (achieve_level == 540)//CgkI0NKVzqcdEAIQeQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQeQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_53, 100.0f, null);
 			}
 		}
 	}
@@ -2582,35 +2582,35 @@ public class UImanager : MonoBehaviour
 			// is set out of reach.
 			if (count >= 50)//CgkI0NKVzqcdEAIQeg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQeg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.bbong_0, 100.0f, _callBack);
 				GPGS_BBong = 100;
 			}
 
 
 			if (count >= 100)//CgkI0NKVzqcdEAIQew
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQew", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.bbong_1, 100.0f, _callBack);
 				GPGS_BBong= 200;
 			}
 
 
 			if (count >= 200)//CgkI0NKVzqcdEAIQfA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQfA", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.bbong_2, 100.0f, _callBack);
 				GPGS_BBong = 500;
 			}
 
 
 			if (count >= 500)//CgkI0NKVzqcdEAIQfQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQfQ", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.bbong_3, 100.0f, _callBack);
 				GPGS_BBong = 1000;
 			}
 
 
 			if (count >= 1000)//CgkI0NKVzqcdEAIQfg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQfg", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.bbong_4, 100.0f, _callBack);
 				GPGS_BBong = 999999999;
 			}
 		}
@@ -2619,35 +2619,35 @@ public class UImanager : MonoBehaviour
 			//업그레이드 단속
 			if (count == 50)//CgkI0NKVzqcdEAIQeg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQeg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.bbong_0, 100.0f, null);
 				GPGS_BBong = 100;
 			}
 
 			
 			if (count == 100)//CgkI0NKVzqcdEAIQew
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQew", 100.0f, null);
+				Social.ReportProgress(GPGSIds.bbong_1, 100.0f, null);
 				GPGS_BBong= 200;
 			}
 
 			
 			if (count == 200)//CgkI0NKVzqcdEAIQfA
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQfA", 100.0f, null);
+				Social.ReportProgress(GPGSIds.bbong_2, 100.0f, null);
 				GPGS_BBong = 500;
 			}
 
 			
 			if (count == 500)//CgkI0NKVzqcdEAIQfQ
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQfQ", 100.0f, null);
+				Social.ReportProgress(GPGSIds.bbong_3, 100.0f, null);
 				GPGS_BBong = 1000;
 			}
 
 			
 			if (count == 1000)//CgkI0NKVzqcdEAIQfg
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQfg", 100.0f, null);
+				Social.ReportProgress(GPGSIds.bbong_4, 100.0f, null);
 				GPGS_BBong = 999999999;
 			}
 		}
@@ -2659,35 +2659,35 @@ public class UImanager : MonoBehaviour
 		{
 			if (count >= 50)//CgkI0NKVzqcdEAIQfw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQfw", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_call_0, 100.0f, _callBack);
 				GPGS_Helper = 100;
 			}
 
 
 			if (count >= 100)//CgkI0NKVzqcdEAIQgAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQgAE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_call_1, 100.0f, _callBack);
 				GPGS_Helper = 200;
 			}
 
 
 			if (count >= 200)//CgkI0NKVzqcdEAIQgQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQgQE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_call_2, 100.0f, _callBack);
 				GPGS_Helper = 500;
 			}
 
 
 			if (count >= 500)//CgkI0NKVzqcdEAIQggE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQggE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_call_3, 100.0f, _callBack);
 				GPGS_Helper = 1000;
 			}
 
 
 			if (count >= 1000)//CgkI0NKVzqcdEAIQgwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQgwE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.helper_call_4, 100.0f, _callBack);
 				GPGS_Helper = 999999999;
 			}
 		}
@@ -2696,35 +2696,35 @@ public class UImanager : MonoBehaviour
 			//업그레이드 단속
 			if (count == 50)//CgkI0NKVzqcdEAIQfw
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQfw", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_call_0, 100.0f, null);
 				GPGS_Helper = 100;
 			}
 
 			
 			if (count == 100)//CgkI0NKVzqcdEAIQgAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQgAE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_call_1, 100.0f, null);
 				GPGS_Helper = 200;
 			}
 
 			
 			if (count == 200)//CgkI0NKVzqcdEAIQgQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQgQE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_call_2, 100.0f, null);
 				GPGS_Helper = 500;
 			}
 
 			
 			if (count == 500)//CgkI0NKVzqcdEAIQggE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQggE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_call_3, 100.0f, null);
 				GPGS_Helper = 1000;
 			}
 
 			
 			if (count == 1000)//CgkI0NKVzqcdEAIQgwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQgwE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.helper_call_4, 100.0f, null);
 				GPGS_Helper = 999999999;
 			}
 		}
@@ -2736,35 +2736,35 @@ public class UImanager : MonoBehaviour
 		{
 			if (count >= 50)//CgkI0NKVzqcdEAIQhAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQhAE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.showad_0, 100.0f, _callBack);
 				GPGS_ShowAd = 100;
 			}
 
 
 			if (count >= 100)//CgkI0NKVzqcdEAIQhQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQhQE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.showad_1, 100.0f, _callBack);
 				GPGS_ShowAd = 200;
 			}
 
 
 			if (count >= 200)//CgkI0NKVzqcdEAIQhgE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQhgE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.showad_2, 100.0f, _callBack);
 				GPGS_ShowAd = 500;
 			}
 
 
 			if (count >= 500)//CgkI0NKVzqcdEAIQhwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQhwE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.showad_3, 100.0f, _callBack);
 				GPGS_ShowAd = 1000;
 			}
 
 
 			if (count >= 1000)//CgkI0NKVzqcdEAIQiAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQiAE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.showad_4, 100.0f, _callBack);
 				GPGS_ShowAd = 999999999;
 			}
 		}
@@ -2773,35 +2773,35 @@ public class UImanager : MonoBehaviour
 			//업그레이드 단속
 			if (count == 50)//CgkI0NKVzqcdEAIQhAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQhAE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.showad_0, 100.0f, null);
 				GPGS_ShowAd = 100;
 			}
 
 			
 			if (count == 100)//CgkI0NKVzqcdEAIQhQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQhQE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.showad_1, 100.0f, null);
 				GPGS_ShowAd = 200;
 			}
 
 			
 			if (count == 200)//CgkI0NKVzqcdEAIQhgE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQhgE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.showad_2, 100.0f, null);
 				GPGS_ShowAd = 500;
 			}
 
 			
 			if (count == 500)//CgkI0NKVzqcdEAIQhwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQhwE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.showad_3, 100.0f, null);
 				GPGS_ShowAd = 1000;
 			}
 
 			
 			if (count == 1000)//CgkI0NKVzqcdEAIQiAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQiAE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.showad_4, 100.0f, null);
 				GPGS_ShowAd = 999999999;
 			}
 		}
@@ -2813,32 +2813,32 @@ public class UImanager : MonoBehaviour
 		{
 			if (achieve_level >= 5)//CgkI0NKVzqcdEAIQiQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQiQE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.critical_0, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 10)//CgkI0NKVzqcdEAIQigE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQigE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.critical_1, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 15)//CgkI0NKVzqcdEAIQiwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQiwE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.critical_2, 100.0f, _callBack);
 			}
 
 
 			if (achieve_level >= 20)//CgkI0NKVzqcdEAIQjAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQjAE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.critical_3, 100.0f, _callBack);
 
 			}
 
 
 			if (achieve_level >= 25)//CgkI0NKVzqcdEAIQjQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQjQE", 100.0f, _callBack);
+				Social.ReportProgress(GPGSIds.critical_4, 100.0f, _callBack);
 			}
 
 		}
@@ -2847,32 +2847,32 @@ public class UImanager : MonoBehaviour
 			//업그레이드 단속
 			if (achieve_level == 5)//CgkI0NKVzqcdEAIQiQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQiQE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.critical_0, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 10)//CgkI0NKVzqcdEAIQigE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQigE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.critical_1, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 15)//CgkI0NKVzqcdEAIQiwE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQiwE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.critical_2, 100.0f, null);
 			}
 
 			
 			if (achieve_level == 20)//CgkI0NKVzqcdEAIQjAE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQjAE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.critical_3, 100.0f, null);
 				
 			}
 
 			
 			if (achieve_level == 25)//CgkI0NKVzqcdEAIQjQE
 			{
-				Social.ReportProgress("CgkI0NKVzqcdEAIQjQE", 100.0f, null);
+				Social.ReportProgress(GPGSIds.critical_4, 100.0f, null);
 			}
 		}
 	}
@@ -4147,7 +4147,7 @@ public class UImanager : MonoBehaviour
 		// rises by 20 and the threshold by 10.
 		if (iSamPoint >= GPGS_iSam) {
 			AdManager.instance.Admob_Hide_Banner();
-			Social.ReportProgress("CgkI0NKVzqcdEAIQBA", GPGS_iSam_progress, null);
+			Social.ReportProgress(GPGSIds.achievement_4, GPGS_iSam_progress, null);
 			GPGS_iSam = GPGS_iSam + 10;
 			GPGS_iSam_progress = GPGS_iSam_progress + 20;
 	}
