@@ -128,6 +128,21 @@ public class ServiceTests
     }
 
     [Fact]
+    public void CloudSaveBeforeTheFirstGameLoadsAsANewGame()
+    {
+        Play play = new Play();
+        play.Run("click btn_option LobbyManager.btn_Option", "click btn_Cloud_Save LobbyManager._Test_SaveToCloud", "wait 3");
+        PlayerPrefs.DeleteAll();
+        play.Restart();
+        play.Run("click btn_option LobbyManager.btn_Option", "click btn_Cloud_Load LobbyManager._Test_LoadFromCloud", "wait 3",
+            "click btn_close LobbyManager.btn_close");
+        play.InGame().Run("tap 10");
+        Assert.Equal(1, Play.UI.iWeaponLevel);
+        Assert.Equal(3, Play.UI.iSamPoint);
+        Assert.Equal(30, Play.UI.iPoint);
+    }
+
+    [Fact]
     public void CloudLoadWithNothingSavedFails()
     {
         Play play = new Play();
